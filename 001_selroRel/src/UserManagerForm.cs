@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace selroRel
+{
+    public partial class UserManagerForm : System.Windows.Forms.Form
+    {
+    }
+}

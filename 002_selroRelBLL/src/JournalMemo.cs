@@ -1,0 +1,26 @@
+namespace selroRel.BLL
+{
+	using selroRel;
+	using selroRel.Transactions;
+	using PetaPoco;
+
+	public class JournalMemo
+	{
+		private string name;
+		
+		
+		public JournalMemo(string str)
+		{
+			name = str;
+		}
+		
+		public string Name
+		{
+			get	{return name;}
+			set
+			{
+				name = value;
+			}
+		}
+	}
+}
