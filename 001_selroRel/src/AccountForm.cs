@@ -47,6 +47,11 @@ namespace selroRel
         private ToolStripMenuItem viewAccountTransactionEntrys;
         private Button viewBtn;
 
+        public AccountForm()
+        {
+            this.InitializeComponent();
+        }
+
         private void AccountForm_Load(object sender, EventArgs e)
         {
             // The whole tree is built up front rather than expanded node by node.

@@ -30,6 +30,11 @@ namespace selroRel
         private DataGridViewTextBoxColumn totalAmountDataGridViewTextBoxColumn;
         private DataGridViewTextBoxColumn transDateDataGridViewTextBoxColumn;
 
+        public BatchApproveForm()
+        {
+            this.InitializeComponent();
+        }
+
         private void BatchApproveForm_Load(object sender, EventArgs e)
         {
             this.PeriodLabel.Text = PostingPeriod.CurrentPeriod.Name;
@@ -143,18 +148,18 @@ namespace selroRel
             this.label1.TabIndex = 6;
             this.label1.Text = "Current period：";
             this.jEBindingSource.DataSource = typeof(JE);
-            this.number.DataPropertyName = "Number";
+            this.number.DataPropertyName = "ID";
             this.number.Frozen = true;
             this.number.HeaderText = "Number";
             this.number.Name = "Number";
             this.number.ReadOnly = true;
-            this.transDateDataGridViewTextBoxColumn.DataPropertyName = "TransDate";
+            this.transDateDataGridViewTextBoxColumn.DataPropertyName = "DocumentDate";
             this.transDateDataGridViewTextBoxColumn.Frozen = true;
             this.transDateDataGridViewTextBoxColumn.HeaderText = "TransDate";
             this.transDateDataGridViewTextBoxColumn.Name = "transDateDataGridViewTextBoxColumn";
             this.transDateDataGridViewTextBoxColumn.ReadOnly = true;
             this.transDateDataGridViewTextBoxColumn.Width = 150;
-            this.sourceTypeDataGridViewTextBoxColumn.DataPropertyName = "Voucher";
+            this.sourceTypeDataGridViewTextBoxColumn.DataPropertyName = "TransactionType";
             this.sourceTypeDataGridViewTextBoxColumn.Frozen = true;
             this.sourceTypeDataGridViewTextBoxColumn.HeaderText = "Description";
             this.sourceTypeDataGridViewTextBoxColumn.Name = "sourceTypeDataGridViewTextBoxColumn";
@@ -164,7 +169,7 @@ namespace selroRel
             this.isManualDataGridViewTextBoxColumn.HeaderText = "Manual";
             this.isManualDataGridViewTextBoxColumn.Name = "isManualDataGridViewTextBoxColumn";
             this.isManualDataGridViewTextBoxColumn.ReadOnly = true;
-            this.totalAmountDataGridViewTextBoxColumn.DataPropertyName = "TotalDebitAmount";
+            this.totalAmountDataGridViewTextBoxColumn.DataPropertyName = "Amount";
             this.totalAmountDataGridViewTextBoxColumn.Frozen = true;
             this.totalAmountDataGridViewTextBoxColumn.HeaderText = "TotalDebitAmount";
             this.totalAmountDataGridViewTextBoxColumn.Name = "totalAmountDataGridViewTextBoxColumn";

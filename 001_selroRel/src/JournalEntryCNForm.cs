@@ -13,6 +13,7 @@ using DevAge.Drawing;
 using selroRel.BLL;
 using selroRel.Infrastructure;
 using selroRel.Infrastructure.UI;
+using selroRel.Properties;
 
 namespace selroRel
 {
@@ -86,7 +87,7 @@ namespace selroRel
             this.m_voucher = new JournalVoucherCN();
             if (JEID != 0L)
             {
-                this.m_je = DefaultDB.Record<JE>.SingleOrDefault(JEID);
+                this.m_je = BLL.DefaultDB.Record<JE>.SingleOrDefault(JEID);
                 this.m_je = this.m_navigationHelper.MoveToObj(JEID, this.m_je);
             }
             else
@@ -658,7 +659,7 @@ namespace selroRel
                 string code = (string)context.Value;
                 if (!string.IsNullOrEmpty(code))
                 {
-                    Account account = DefaultDB.Record<Account>.SingleOrDefault(code);
+                    Account account = BLL.DefaultDB.Record<Account>.SingleOrDefault(code);
                     Account level1Parent = account.GetLevel1Parent();
                     str = level1Parent.CodeAndName;
                     this.m_voucher[context.Position.Row].AccountCode = code;

@@ -29,6 +29,11 @@ namespace selroRel
         private int _lastindex;
         private SourceGrid.Cells.Views.Cell _redView, _view;
         private GridPrintDocument _printDoc;
+
+        public LedgerCNControl()
+        {
+            InitializeComponent();
+        }
         #region 设计器支持类
         SourceGrid.Grid  _Grid;
         Panel panel1;
@@ -219,13 +224,13 @@ namespace selroRel
                 if (_AccountBook.Account.IsLeaf)
                 {
                     sql = Sql.Builder.Append(
-                    "SELECT * FROM dbo.AccumuBalance WHERE AccountCode=@0" +
+                    "SELECT * FROM AccumuBalance WHERE AccountCode=@0" +
                     " AND Year=@1 AND Month=@2", _AccountBook.AccountCode, year, i);
                 }
                 else
                 {
                     sql = Sql.Builder.Append(
-                    "SELECT * FROM dbo.AccumuBalance WHERE AccountCode IN (@0) " +
+                    "SELECT * FROM AccumuBalance WHERE AccountCode IN (@0) " +
                     " AND Year=@1 AND Month=@2", _AccountBook.Account.GetSubLeafAccountsAsString(), year, i);
                 }
                 IList<AccumuBalance> ls = AccumuBalance.Fetch(sql);

@@ -113,6 +113,11 @@ namespace selroRel
         private Pabo.MozBar.MozPane reportMozPane;
         private Pabo.MozBar.MozItem reportMozItem;
 
+        public MainLiteForm()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// This is wired to both the New menu item and the New Window menu item. Both open the
         /// extended voucher form as a modeless window that is not disposed here; it lives until the

@@ -16,9 +16,9 @@ namespace selroRel
         public static void PrepareAccountComboBox(out SourceGrid.Cells.Editors.ComboBox comboBoxAccountCode)
         {
             // 取得科目编号列表
-            var accountCodeList = DefaultDB.Record<Account>.repo.Fetch<string>("SELECT AccountCode FROM Account FOR JSON AUTO;");
+            var accountCodeList = BLL.DefaultDB.Record<Account>.repo.Fetch<string>("SELECT Code FROM Account;");
             // 取得科目名称列表
-            var accountNameList = DefaultDB.Record<Account>.repo.Fetch<string>("SELECT AccountName FROM Account FOR JSON AUTO;");
+            var accountNameList = BLL.DefaultDB.Record<Account>.repo.Fetch<string>("SELECT Name FROM Account;");
 
             // 科目编号
             comboBoxAccountCode = new SourceGrid.Cells.Editors.ComboBox(typeof(string), accountCodeList, true);

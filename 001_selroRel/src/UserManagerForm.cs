@@ -4,5 +4,9 @@ namespace selroRel
 {
     public partial class UserManagerForm : System.Windows.Forms.Form
     {
+        public UserManagerForm()
+        {
+            InitializeComponent();
+        }
     }
 }

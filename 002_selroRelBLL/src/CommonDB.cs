@@ -10,6 +10,11 @@ namespace selroRel.BLL
 		private static CommonDB ctx;
 		private static IFactory fty;
 
+		public CommonDB() : base("CommonDB")
+		{
+			readSettings();
+		}
+
 		public static IFactory Factory
 		{
 			get { return fty; }

@@ -85,7 +85,7 @@ namespace selroRel.BLL
             get
             {
                 string domainDataDirectory = Assembly.GetExecutingAssembly().Location;
-                domainDataDirectory = System.IO.Path.GetDirectoryName(domainDataDirectory) + @"\Data";
+                domainDataDirectory = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(domainDataDirectory), "Data");
                 AppDomain.CurrentDomain.SetData("DataDirectory", domainDataDirectory);
 
                 return _instance;
@@ -203,6 +203,23 @@ namespace selroRel.BLL
                 _settingsCol[SettingKeyConstants.LoginPwdRequired].Value = value ? "True" : "False";
             }
         }
+
+        public bool LockUsedSalesClaimPeriod
+        {
+            get
+            {
+                return _settingsCol[SettingKeyConstants.LockUsedSalesClaimPeriod].Value == "True";
+            }
+            set
+            {
+                _settingsCol[SettingKeyConstants.LockUsedSalesClaimPeriod].Value = value ? "True" : "False";
+            }
+        }
+
+        /// <summary>
+        /// The key that Save(key) writes after each start raises ConnectionTimeOut.
+        /// </summary>
+        public const string SettingFilename = SettingKeyConstants.ConnectionTimeOut;
 
         public bool IsCommonDBConnected
         {

@@ -194,7 +194,7 @@ namespace selroRel.BLL
         public JEType TransactionType
         {
             get { return _TransactionType; }
-            set { _TransactionType = value; MarkColumnModified("JETypeID"); }
+            set { _TransactionType = value; MarkColumnModified("TransactionType"); }
         }
 
         int? _OriginDocType;

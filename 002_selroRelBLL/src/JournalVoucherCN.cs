@@ -42,7 +42,7 @@ namespace selroRel.BLL
 			get	{return journalEntry;}
 			set
 			{
-				if(value.Status<=Status.Closed)
+				if(value.Status<=DocStatus.Closed)
 				{
 					int i = value.Lines.Count%LineCountPerPage;
 					if(i!=0)

@@ -118,6 +118,30 @@ namespace selroRel.BLL
             }
         }
 
+        public string SalesClaimPeriod
+        {
+            get
+            {
+                return _Settings["SalesClaimPeriod"].Value;
+            }
+            set
+            {
+                _Settings["SalesClaimPeriod"].Value = value;
+            }
+        }
+
+        public string AdvanceStockInRemind
+        {
+            get
+            {
+                return _Settings["AdvanceStockInRemind"].Value;
+            }
+            set
+            {
+                _Settings["AdvanceStockInRemind"].Value = value;
+            }
+        }
+
         public List<string> JournalMemos
         {
             get

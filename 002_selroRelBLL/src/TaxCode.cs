@@ -10,7 +10,7 @@ namespace selroRel.BLL
     [PrimaryKey("TaxCodeID", autoIncrement = false)]
     [ExplicitColumns]
     [TableName("TaxCode")]
-    public class TaxCode : Record<TaxCode>
+    public class TaxCode : DefaultDB.Record<TaxCode>
     {
         string _TaxCodeID;
 

@@ -10,7 +10,7 @@ namespace selroRel.BLL
     [PrimaryKey("WarehouseJournalID")]
     [ExplicitColumns]
     [TableName("WarehouseJournal")]
-    public class WarehouseJournal : Record<WarehouseJournal>
+    public class WarehouseJournal : DefaultDB.Record<WarehouseJournal>
     {
         int _WarehouseJournalID;
         [Column]

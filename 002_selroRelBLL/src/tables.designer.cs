@@ -7,7 +7,7 @@ namespace selroRel.BLL
 	[PrimaryKey("ID")]
 	[TableName("Doc")]
 	[ExplicitColumns]
-	public class Doc : Record<Doc> 
+	public class Doc : DefaultDB.Record<Doc> 
 	{
 		[Column] public int ID
 		{
@@ -213,7 +213,7 @@ namespace selroRel.BLL
 	[PrimaryKey("EmployeeID")]
 	[TableName("Employee")]
 	[ExplicitColumns]
-	public class Employee : Record<Employee> 
+	public class Employee : DefaultDB.Record<Employee> 
 	{
 		[Column] public int EmployeeID
 		{
@@ -319,7 +319,7 @@ namespace selroRel.BLL
 	[PrimaryKey("EmployeeID,AddressID",autoIncrement=false)]
 	[TableName("EmployeeAddress")]
 	[ExplicitColumns]
-	public class EmployeeAddress : Record<EmployeeAddress>  
+	public class EmployeeAddress : DefaultDB.Record<EmployeeAddress>  
 	{
 		[Column] public int EmployeeID
 		{

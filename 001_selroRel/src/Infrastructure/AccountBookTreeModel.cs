@@ -108,16 +108,16 @@ namespace selroRel.Infrastructure
         }
 
         /// <summary>
-        /// Days is a comma-separated list. Entries that don't parse or fall outside 1..31 are
-        /// skipped, and duplicates across rows are merged. Example: "3,15,x,3" and "40,1" give
-        /// 1,3,15.
+        /// Days is a '|'-separated list, as JE.Save writes it. Entries that don't parse or fall
+        /// outside 1..31 are skipped, and duplicates across rows are merged. Example: "|3|15|x|3|"
+        /// and "|40|1|" give 1,3,15.
         /// </summary>
         private IList<int> GetValidMonthBalanceDays(AccumuBalance accu)
         {
             List<int> days = new List<int>();
             foreach (AccumuBalance a  in GetAccumuBalanceByAccountCodeYearMonth(accu.AccountCode,accu.Year,accu.Month))
             {
-                string[] validMonthsStr = a.Days.Split(",".ToCharArray());
+                string[] validMonthsStr = a.Days.Split("|".ToCharArray());
                 foreach (string dayStr in validMonthsStr)
                 {
                     int dayI;

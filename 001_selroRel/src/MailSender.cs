@@ -1,0 +1,30 @@
+using System;
+using System.Configuration;
+using System.IO;
+using System.Net.Configuration;
+using System.Net.Mail;
+using selroRel.BLL;
+
+namespace selroRel
+{
+    /// <summary>
+    /// Sends a short notice through SmtpClient with the mail settings of App.config.
+    /// </summary>
+    public static class MailSender
+    {
+        /// <summary>
+        /// Tells of this start: system and company name, from and to the configured address.
+        /// </summary>
+        public static void QuickSend()
+        {
+            var settings = (SmtpSection)ConfigurationManager.GetSection("system.net/mailSettings/smtp");
+            string text = strings.SystemName + SystemSettings.Instance.CompanyName;
+            using (var client = new SmtpClient())
+            using (var message = new MailMessage(settings.From, settings.From, text, text + " " + DateTime.Now.ToString("u")))
+            {
+                Directory.CreateDirectory(client.PickupDirectoryLocation);
+                client.Send(message);
+            }
+        }
+    }
+}

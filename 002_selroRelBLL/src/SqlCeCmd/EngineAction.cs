@@ -1,0 +1,7 @@
+namespace SqlCeCmd
+{
+    public enum EngineAction
+    {
+        Undefined
+    }
+}
