@@ -263,6 +263,30 @@ CREATE TABLE [EmployeeAddress] (
 );
 CREATE VIEW [JournalEntry] AS SELECT [ID] AS [RecID], [DocumentDate] FROM [JE];
 
+-- Users and roles of the user manager (the membership and role providers in stubs/Membership).
+CREATE TABLE [Users] (
+  [UserName] TEXT,
+  [Email] TEXT,
+  [Comment] TEXT,
+  [PasswordSalt] TEXT,
+  [PasswordHash] TEXT,
+  [IsApproved] INTEGER,
+  [IsLockedOut] INTEGER,
+  [CreationDate] DATETIME,
+  [LastLoginDate] DATETIME,
+  [LastLockoutDate] DATETIME,
+  PRIMARY KEY ([UserName])
+);
+CREATE TABLE [Roles] (
+  [RoleName] TEXT,
+  PRIMARY KEY ([RoleName])
+);
+CREATE TABLE [UsersInRoles] (
+  [UserName] TEXT,
+  [RoleName] TEXT,
+  PRIMARY KEY ([UserName], [RoleName])
+);
+
 -- No valid licence value is shipped: DBProviderName holds none, so the licence check answers false.
 INSERT INTO [CommonSetting] ([SettingKey], [Description], [Value], [Inheritable]) VALUES
   ('CommonDBVersion', 'Common database version', '1.0', 0),

@@ -13,18 +13,18 @@ namespace selroRel
     public static class MailSender
     {
         /// <summary>
-        /// Tells of this start: system and company name, from and to the configured address.
+        /// Tells of this start: system and company name, from and to the configured address. The
+        /// pickup directory is taken from the program's folder, as Mono does not read it itself.
         /// </summary>
         public static void QuickSend()
         {
             var settings = (SmtpSection)ConfigurationManager.GetSection("system.net/mailSettings/smtp");
             string text = strings.SystemName + SystemSettings.Instance.CompanyName;
-            using (var client = new SmtpClient())
+            string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, settings.SpecifiedPickupDirectory.PickupDirectoryLocation);
+            Directory.CreateDirectory(folder);
+            using (var client = new SmtpClient { DeliveryMethod = settings.DeliveryMethod, PickupDirectoryLocation = folder })
             using (var message = new MailMessage(settings.From, settings.From, text, text + " " + DateTime.Now.ToString("u")))
-            {
-                Directory.CreateDirectory(client.PickupDirectoryLocation);
                 client.Send(message);
-            }
         }
     }
 }
