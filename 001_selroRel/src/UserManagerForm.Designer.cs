@@ -17,6 +17,7 @@ namespace selroRel
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
+            Application.Idle -= new EventHandler(OnCheckControls);
             if (disposing && (components != null))
             {
                 components.Dispose();

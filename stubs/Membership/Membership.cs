@@ -171,6 +171,8 @@ namespace Stubs.Membership
 
 		public override void CreateRole(string roleName)
 		{
+			if (string.IsNullOrEmpty(roleName))
+				throw new ArgumentException("The role name is empty.");
 			if (RoleExists(roleName))
 				throw new ProviderException("The role '" + roleName + "' already exists.");
 			Db().Execute("INSERT INTO [Roles] ([RoleName]) VALUES (@0)", roleName);
