@@ -37,7 +37,7 @@ namespace selroRel.Tests
 
         /// <summary>
         /// Runs the action; each modal dialog that opens meanwhile goes to answer (which sets its
-        /// DialogResult), and each message box is read into Messages and closed.
+        /// DialogResult), and each message box is read into Messages and answered Yes.
         /// </summary>
         protected void WithDialogs(Action action, Action<Form> answer = null)
         {
@@ -52,7 +52,7 @@ namespace selroRel.Tests
                         {
                             Messages.Add(string.Join("\n", form.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
                                 .Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(form))));
-                            form.DialogResult = DialogResult.OK;
+                            form.DialogResult = DialogResult.Yes;
                         }
                         else
                             answer(form);
