@@ -1,6 +1,3 @@
-using System;
-using System.Drawing;
-using System.Windows.Forms;
 using selroRel.BLL;
 
 namespace selroRel
@@ -8,64 +5,16 @@ namespace selroRel
     /// <summary>
     /// 结账：关闭当前期间，下一个打开的期间成为当前期间。
     /// </summary>
-    public class PeriodClosingForm : Form
+    public class PeriodClosingForm : CurrentPeriodForm
     {
-        private PostingPeriod _period;
-        private Label label1;
-        private Label PeriodLabel;
-        private Button okBut;
-        private Button cancelBut;
-
-        public PeriodClosingForm()
+        public PeriodClosingForm() : base("结账", "结账")
         {
-            InitializeComponent();
-            this._period = PostingPeriod.CurrentPeriod;
-            this.PeriodLabel.Text = this._period.Name;
         }
 
-        private void okBut_Click(object sender, EventArgs e)
+        protected override void Act()
         {
-            this._period.Status = PeriodStatus.Closed;
-            this._period.Save();
-            base.DialogResult = DialogResult.OK;
-        }
-
-        private void InitializeComponent()
-        {
-            this.label1 = new Label();
-            this.PeriodLabel = new Label();
-            this.okBut = new Button();
-            this.cancelBut = new Button();
-            base.SuspendLayout();
-            this.label1.AutoSize = true;
-            this.label1.Location = new Point(12, 21);
-            this.label1.Text = "当前期间：";
-            this.PeriodLabel.AutoSize = true;
-            this.PeriodLabel.ForeColor = Color.Red;
-            this.PeriodLabel.Location = new Point(101, 21);
-            this.okBut.Location = new Point(134, 60);
-            this.okBut.Size = new Size(75, 25);
-            this.okBut.Text = "结账";
-            this.okBut.Click += new EventHandler(this.okBut_Click);
-            this.cancelBut.Location = new Point(215, 60);
-            this.cancelBut.Size = new Size(75, 25);
-            this.cancelBut.Text = "取消";
-            this.cancelBut.DialogResult = DialogResult.Cancel;
-            base.AcceptButton = this.okBut;
-            base.CancelButton = this.cancelBut;
-            base.ClientSize = new Size(305, 97);
-            base.Controls.Add(this.label1);
-            base.Controls.Add(this.PeriodLabel);
-            base.Controls.Add(this.okBut);
-            base.Controls.Add(this.cancelBut);
-            base.FormBorderStyle = FormBorderStyle.FixedDialog;
-            base.MaximizeBox = false;
-            base.MinimizeBox = false;
-            base.ShowInTaskbar = false;
-            base.StartPosition = FormStartPosition.CenterParent;
-            this.Text = "结账";
-            base.ResumeLayout(false);
-            base.PerformLayout();
+            this.Period.Status = PeriodStatus.Closed;
+            this.Period.Save();
         }
     }
 }

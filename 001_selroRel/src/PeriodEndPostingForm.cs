@@ -1,5 +1,3 @@
-using System;
-using System.Drawing;
 using System.Windows.Forms;
 using selroRel.BLL;
 
@@ -8,20 +6,13 @@ namespace selroRel
     /// <summary>
     /// 转账结帐：把当前期间所有已审核的凭证记账。
     /// </summary>
-    public class PeriodEndPostingForm : Form
+    public class PeriodEndPostingForm : CurrentPeriodForm
     {
-        private Label label1;
-        private Label PeriodLabel;
-        private Button okBut;
-        private Button cancelBut;
-
-        public PeriodEndPostingForm()
+        public PeriodEndPostingForm() : base("转账结帐", "记账")
         {
-            InitializeComponent();
-            this.PeriodLabel.Text = PostingPeriod.CurrentPeriod.Name;
         }
 
-        private void okBut_Click(object sender, EventArgs e)
+        protected override void Act()
         {
             int count = 0;
             foreach (JE je in JE.GetJEsOfCurrentPeriod(DocStatus.Approved))
@@ -30,45 +21,6 @@ namespace selroRel
                 count++;
             }
             MessageBox.Show(string.Format("已记账 {0} 张凭证。", count), this.Text);
-            base.DialogResult = DialogResult.OK;
-        }
-
-        private void InitializeComponent()
-        {
-            this.label1 = new Label();
-            this.PeriodLabel = new Label();
-            this.okBut = new Button();
-            this.cancelBut = new Button();
-            base.SuspendLayout();
-            this.label1.AutoSize = true;
-            this.label1.Location = new Point(12, 21);
-            this.label1.Text = "当前期间：";
-            this.PeriodLabel.AutoSize = true;
-            this.PeriodLabel.ForeColor = Color.Red;
-            this.PeriodLabel.Location = new Point(101, 21);
-            this.okBut.Location = new Point(134, 60);
-            this.okBut.Size = new Size(75, 25);
-            this.okBut.Text = "记账";
-            this.okBut.Click += new EventHandler(this.okBut_Click);
-            this.cancelBut.Location = new Point(215, 60);
-            this.cancelBut.Size = new Size(75, 25);
-            this.cancelBut.Text = "取消";
-            this.cancelBut.DialogResult = DialogResult.Cancel;
-            base.AcceptButton = this.okBut;
-            base.CancelButton = this.cancelBut;
-            base.ClientSize = new Size(305, 97);
-            base.Controls.Add(this.label1);
-            base.Controls.Add(this.PeriodLabel);
-            base.Controls.Add(this.okBut);
-            base.Controls.Add(this.cancelBut);
-            base.FormBorderStyle = FormBorderStyle.FixedDialog;
-            base.MaximizeBox = false;
-            base.MinimizeBox = false;
-            base.ShowInTaskbar = false;
-            base.StartPosition = FormStartPosition.CenterParent;
-            this.Text = "转账结帐";
-            base.ResumeLayout(false);
-            base.PerformLayout();
         }
     }
 }
