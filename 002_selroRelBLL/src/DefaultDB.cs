@@ -128,31 +128,3 @@ namespace selroRel.BLL
 		}
 	}
 }
-
-namespace DefaultDB
-{
-	using PetaPoco;
-
-	/// <summary>
-	/// One row of the company database's settings, read by SystemSettings.
-	/// </summary>
-	[TableName("SystemSetting"), PrimaryKey("SettingKey", autoIncrement = false), ExplicitColumns]
-	public class SystemSetting : selroRel.BLL.DefaultDB.Record<SystemSetting>
-	{
-		public SystemSetting()
-		{
-		}
-
-		public SystemSetting(SystemSetting other)
-		{
-			SettingKey = other.SettingKey;
-			Value = other.Value;
-		}
-
-		[Column]
-		public string SettingKey { get; set; }
-
-		[Column]
-		public string Value { get; set; }
-	}
-}
