@@ -96,21 +96,17 @@ namespace selroRel.BLL
 				return repo.Fetch<T>(sql);
 			}
 
-			private Dictionary<string, bool> _changedColumns;
-
+			/// <summary>
+			/// The records call this from their setters; Update always writes the whole row, as
+			/// CommonDB's does while nothing starts its column tracking.
+			/// </summary>
 			protected void MarkColumnModified(string column_name)
 			{
-				if (_changedColumns != null)
-					_changedColumns[column_name] = true;
 			}
 
 			public int Update()
 			{
-				if (_changedColumns == null)
-					return repo.Update(this);
-				int ret = repo.Update(this, _changedColumns.Keys);
-				_changedColumns.Clear();
-				return ret;
+				return repo.Update(this);
 			}
 
 			public void Save()
