@@ -60,6 +60,18 @@ namespace selroRel.Tests
         }
 
         [Fact]
+        public void AccountFormRestoresTheChartThatRefreshSaved()
+        {
+            using (var form = Show(new AccountForm()))
+            {
+                WithDialogs(() => Click(form, "refreshBtn"));
+                WithDialogs(() => Click(form, "restoreBtn"));
+            }
+
+            Assert.Equal(new[] { "SaveRestoreCOAOK", "LoadRestorePlease" }, Messages.Select(m => m.Split('\n')[0]));
+        }
+
+        [Fact]
         public void VoucherEnteredInTheGridIsRefusedUnbalancedAndSavedBalanced()
         {
             using (var form = Show(new JournalEntryCNForm()))
@@ -81,6 +93,23 @@ namespace selroRel.Tests
                 Assert.Equal(DocStatus.PendingApproval, je.Status);
                 Assert.Equal(new[] { "1001", "1002" }, je.Lines.Select(l => l.AccountCode));
                 Assert.Equal("1001 库存现金", grid[2, 1].Value);
+            }
+        }
+
+        [Fact]
+        public void VoucherPageButtonsShowTheFollowingAndThePreviousPage()
+        {
+            using (var form = Show(new JournalEntryCNForm()))
+            {
+                var grid = Field<SourceGrid.Grid>(form, "grid");
+                grid[2, 0].Value = "第一页";
+                Click(form, "toolStripButtonAdd");
+                grid[2, 0].Value = "第二页";
+
+                Click(form, "toolStripButtonPrevPage");
+                Assert.Equal(new object[] { "第一页", "1/2" }, new object[] { grid[2, 0].Value, Field<Label>(form, "pageNo").Text });
+                Click(form, "toolStripButtonNextPage");
+                Assert.Equal(new object[] { "第二页", "2/2" }, new object[] { grid[2, 0].Value, Field<Label>(form, "pageNo").Text });
             }
         }
 

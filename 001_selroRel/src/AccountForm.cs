@@ -104,7 +104,7 @@ namespace selroRel
 
         private void restoreBtn_Click(object sender, EventArgs e)
         {
-            if (File.Exists(@"config\coaDefault.xml"))
+            if (File.Exists(Path.Combine("config", "coaDefault.xml")))
             {
                 // A null result from Load is reported as a failed read.
                 List<Account> list = ObjectXMLSerializer<List<Account>>.Load(@"config\coaDefault.xml");

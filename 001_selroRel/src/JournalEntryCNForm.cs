@@ -808,10 +808,10 @@ namespace selroRel
         }
 
         /// <summary>
-        /// Moves to the following page only while one exists, then reloads rows 2 to 7. The voucher
-        /// indexer takes grid row numbers.
+        /// Next Page: moves to the following page only while one exists, then reloads rows 2 to 7.
+        /// The voucher indexer takes grid row numbers.
         /// </summary>
-        private void toolStripButtonPrevPage_Click(object sender, EventArgs e)
+        private void toolStripButtonNextPage_Click(object sender, EventArgs e)
         {
             if (this.m_voucher.CurPage < this.m_voucher.TotalPage)
             {
@@ -829,9 +829,9 @@ namespace selroRel
         }
 
         /// <summary>
-        /// Moves back a page only while CurPage is above 1, then reloads rows 2 to 7.
+        /// Previous Page: moves back a page only while CurPage is above 1, then reloads rows 2 to 7.
         /// </summary>
-        private void toolStripButtonNextPage_Click(object sender, EventArgs e)
+        private void toolStripButtonPrevPage_Click(object sender, EventArgs e)
         {
             if (this.m_voucher.CurPage > 1)
             {
