@@ -42,6 +42,37 @@ namespace SourceGrid.Exporter
         }
 
         /// <summary>
+        /// Mono's print preview and print dialog leave their controllers on the document, so the
+        /// next preview or print would go to the last preview's pages; the document takes a
+        /// controller that ends this print and sends the next one to the printer.
+        /// </summary>
+        protected override void OnEndPrint(PrintEventArgs e)
+        {
+            base.OnEndPrint(e);
+            PrintController = new NextPrintController(PrintController);
+        }
+
+        private sealed class NextPrintController : StandardPrintController
+        {
+            private PrintController m_Ending;
+
+            public NextPrintController(PrintController ending)
+            {
+                m_Ending = ending;
+            }
+
+            public override void OnEndPrint(PrintDocument document, PrintEventArgs e)
+            {
+                PrintController ending = m_Ending;
+                m_Ending = null;
+                if (ending != null)
+                    ending.OnEndPrint(document, e);
+                else
+                    base.OnEndPrint(document, e);
+            }
+        }
+
+        /// <summary>
         /// Prints the title, BeforePrintGrid, the rows that fit, AfterPrintGrid and the footer.
         /// Columns are GetColumnWidth wide, centred by GetRangeSize's width; cell fonts shrink with
         /// the columns.
@@ -55,6 +86,14 @@ namespace SourceGrid.Exporter
             if (m_NextRow < r0)
                 m_NextRow = r0;
             Graphics g = e.Graphics;
+            // Mono's printer graphics take text in points, whatever the page unit, while lines
+            // follow the page unit: drawing in points, scaled to hundredths of an inch, puts both
+            // where the preview has them.
+            if (!PrintController.IsPreview && Type.GetType("Mono.Runtime") != null)
+            {
+                g.PageUnit = GraphicsUnit.Point;
+                g.ScaleTransform(0.72f, 0.72f);
+            }
             Rectangle m = e.MarginBounds;
             float curY = m.Top;
             using (StringFormat center = new StringFormat())
