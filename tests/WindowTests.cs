@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Aga.Controls.Tree;
@@ -66,9 +67,11 @@ namespace selroRel.Tests
             {
                 WithDialogs(() => Click(form, "refreshBtn"));
                 WithDialogs(() => Click(form, "restoreBtn"));
+                File.WriteAllText(Path.Combine("config", "coaDefault.xml"), "not xml");
+                WithDialogs(() => Click(form, "restoreBtn"));
             }
 
-            Assert.Equal(new[] { "SaveRestoreCOAOK", "LoadRestorePlease" }, Messages.Select(m => m.Split('\n')[0]));
+            Assert.Equal(new[] { "SaveRestoreCOAOK", "LoadRestorePlease", "LoadRestoreFail" }, Messages.Select(m => m.Split('\n')[0]));
         }
 
         [Fact]

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Xml.Serialization;
 
@@ -17,10 +18,20 @@ namespace selroRel.Infrastructure
                 new XmlSerializer(typeof(T)).Serialize(writer, obj);
         }
 
+        /// <summary>
+        /// Answers null when the file can't be read or parsed.
+        /// </summary>
         public static T Load(string path)
         {
-            using (var reader = new StreamReader(path))
-                return new XmlSerializer(typeof(T)).Deserialize(reader) as T;
+            try
+            {
+                using (var reader = new StreamReader(path))
+                    return new XmlSerializer(typeof(T)).Deserialize(reader) as T;
+            }
+            catch (Exception e) when (e is InvalidOperationException || e is IOException)
+            {
+                return null;
+            }
         }
     }
 }
