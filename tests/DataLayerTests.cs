@@ -89,6 +89,7 @@ namespace selroRel.Tests
 
             Assert.Equal(20m, CashFlowItem.GetAccumulateAmount(7, DateTime.Today, DateTime.Today));
             Assert.Equal(0m, CashFlowItem.GetAccumulateAmount(7, DateTime.Today.AddDays(1), DateTime.Today.AddDays(2)));
+            Assert.Equal(0m, CashFlowItem.GetAccumulateAmount(7, DateTime.Today.AddDays(-1), DateTime.Today.AddDays(-1)));
         }
 
         [Fact]
@@ -103,6 +104,20 @@ namespace selroRel.Tests
             Assert.Equal(ids[0], nav.Prev().ID);
             Assert.Equal(ids[2], nav.Last().ID);
             Assert.Equal(ids[2], nav.Next().ID);
+        }
+
+        [Fact]
+        public void NavigationHelperTakesANewVoucherAfterAnEmptyTableAndStepsThroughTextKeys()
+        {
+            var nav = new NavigationHelper<JE>();
+            Assert.Equal(0, nav.First().ID);
+            JE je = SaveVoucher(DocStatus.PendingApproval, new object[] { "1001", 1, 0 }, new object[] { "1002", 0, 1 });
+            nav.MoveToObj(je.ID, je);
+            Assert.Equal(je.ID, nav.First().ID);
+
+            var accounts = new NavigationHelper<Account>();
+            Assert.Equal("1001", accounts.First().Code);
+            Assert.Equal("1002", accounts.Next().Code);
         }
 
         [Fact]

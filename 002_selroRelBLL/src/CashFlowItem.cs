@@ -59,7 +59,7 @@ namespace selroRel.BLL
 
         public static decimal GetAccumulateAmount(int cashFlowItemID, DateTime startDate, DateTime endDate)
         {
-            endDate = endDate.AddDays(1);
+            endDate = endDate.Date.AddDays(1).AddTicks(-1);
             var sql = PetaPoco.Sql.Builder
                 .Append(@"select sum(case ((select discriminator from BP where BP.Code = CashFlowTransaction.AccountCode)&1)
                                         when 1 then Amount when 0 then -Amount  

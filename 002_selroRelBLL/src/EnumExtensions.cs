@@ -32,7 +32,7 @@ namespace selroRel.BLL
                         {
                             currentFlag = flag;
                             currentFlagBits = Convert.ToUInt64(currentFlag);
-                            if ((flagsMask & currentFlagBits) == currentFlagBits)
+                            if ((flagsMask & currentFlagBits) == currentFlagBits && (currentFlagBits != 0 || flagsMask == 0))
                             {
                                 yield return currentFlag;
                             }
@@ -44,7 +44,8 @@ namespace selroRel.BLL
                         {
                             currentCombinator = combinator;
                             currentCombinatorBits = Convert.ToUInt64(currentCombinator);
-                            if ((flagsMask & currentCombinatorBits) == currentCombinatorBits)
+                            if ((flagsMask & currentCombinatorBits) == currentCombinatorBits && (currentCombinatorBits & (currentCombinatorBits - 1)) == 0
+                                && (currentCombinatorBits != 0 || flagsMask == 0))
                             {
                                 yield return currentCombinator;
                             }

@@ -107,25 +107,22 @@ namespace selroRel.BLL
 			{
 				keys = LoadKeys();
 			}
-			if (keys.Count > 0)
+			position = keys.IndexOf(objID);
+			if (position == -1)
 			{
-				position = keys.IndexOf(objID);
-				if (position == -1)
-				{
-					keys.Add(objID);
-					position = keys.Count - 1;
-				}
-				T obj2;
-				if (cache.TryGetValue(objID, out obj2))
-				{
-					return obj2;
-				}
-				if (bizObj == null)
-				{
-					bizObj = DefaultDB.GetInstance().SingleOrDefaultById<T>(keys[position]);
-				}
-				cache.Add(objID, bizObj);
+				keys.Add(objID);
+				position = keys.Count - 1;
 			}
+			T obj2;
+			if (cache.TryGetValue(objID, out obj2))
+			{
+				return obj2;
+			}
+			if (bizObj == null)
+			{
+				bizObj = DefaultDB.GetInstance().SingleOrDefaultById<T>(keys[position]);
+			}
+			cache.Add(objID, bizObj);
 			return bizObj;
 		}
 		
@@ -144,8 +141,8 @@ namespace selroRel.BLL
 			}
 			else
 			{
-				List<int> others = DefaultDB.GetInstance().Fetch<int>(string.Format("Select Distinct {0} From [{1}]",PrimaryKey.Value,TableName.Value));
-				foreach(int i in others)
+				List<string> others = DefaultDB.GetInstance().Fetch<string>(string.Format("Select Distinct {0} From [{1}]",PrimaryKey.Value,TableName.Value));
+				foreach(string i in others)
 				{
 					list.Add(i);
 				}
