@@ -19,12 +19,17 @@ namespace selroRel.Tests
             new BLL.DefaultDB().Execute(File.ReadAllText(Path.Combine(data, "selroRel.sql")));
         }
 
-        /// <summary>
-        /// Saves a voucher of today with one line per (account, debit, credit).
-        /// </summary>
         protected static JE SaveVoucher(DocStatus status, params object[][] lines)
         {
-            var je = new JE { DocumentDate = DateTime.Today };
+            return SaveVoucher(DateTime.Today, status, lines);
+        }
+
+        /// <summary>
+        /// Saves a voucher of the day with one line per (account, debit, credit).
+        /// </summary>
+        protected static JE SaveVoucher(DateTime day, DocStatus status, params object[][] lines)
+        {
+            var je = new JE { DocumentDate = day };
             foreach (var line in lines)
                 je.Lines.Add(new JELine { AccountCode = (string)line[0], DebitAmt = Convert.ToDecimal(line[1]), CreditAmt = Convert.ToDecimal(line[2]) });
             je.Save(status);

@@ -35,6 +35,30 @@ namespace selroRel.Tests
         }
 
         [Fact]
+        public void UserModifiedFromTheListsMenuTakesTheNewEmail()
+        {
+            using (var form = Show(new UserManagerForm()))
+            {
+                var list = Field<ListView>(form, "usersListView");
+                WithDialogs(() => Click(form, "toolStripSyterexPro"), dialog =>
+                    Fill(dialog, "nameTextBox", "ann", "passwordTextBox", "secret", "emailTextBox", "ann@example.com"));
+                ListViewItem item = list.Items.Cast<ListViewItem>().Single();
+                item.Focused = item.Selected = true;
+
+                WithDialogs(() => Click(form, "modifyToolStripMenuItem1"), dialog =>
+                {
+                    if (Field<TextBox>(dialog, "nameTextBox").Text == "ann")
+                        Fill(dialog, "emailTextBox", "ann@example.org");
+                    else
+                        dialog.DialogResult = DialogResult.Cancel;
+                });
+
+                Assert.Equal("ann@example.org", list.Items.Cast<ListViewItem>().Single().SubItems[2].Text);
+                Assert.Equal("ann@example.org", Membership.GetUser("ann").Email);
+            }
+        }
+
+        [Fact]
         public void RoleAddedShowsInTheListAndARemovedOneGoes()
         {
             using (var form = Show(new UserManagerForm()))

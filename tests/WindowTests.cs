@@ -36,6 +36,24 @@ namespace selroRel.Tests
         }
 
         [Fact]
+        public void MainWindowShowsAParentAccountsYearWithEachMonthsOwnTotal()
+        {
+            int year = DateTime.Today.Year - 1;
+            SaveVoucher(new DateTime(year, 1, 10), DocStatus.Posted, new object[] { "6602.01", 10, 0 }, new object[] { "1001", 0, 10 });
+            SaveVoucher(new DateTime(year, 2, 10), DocStatus.Posted, new object[] { "6602.02", 20, 0 }, new object[] { "1001", 0, 20 });
+            new AccountBook { AccountCode = "6602", LedgerName = "管理费用明细账" }.Insert();
+            using (var main = Show(new MainLiteForm()))
+            {
+                var tree = Field<TreeViewAdv>(main, "accountBookTreeView");
+                tree.SelectedNode = tree.Root.Children.Single(n => ((AccountBook)BizObj(n)).AccountCode == "6602").Children.Single();
+
+                SourceGrid.Grid grid = Field<LedgerCNControl>(main, "ledgerCNControl").Grid;
+                Assert.Equal(new object[] { 10m, "本月合计", 10m, 30m, "本月合计", 20m },
+                    new[] { grid[3, 7].Value, grid[5, 3].Value, grid[5, 4].Value, grid[7, 7].Value, grid[9, 3].Value, grid[9, 4].Value });
+            }
+        }
+
+        [Fact]
         public void AccountFormListsTheChartAndAddsASubAccount()
         {
             using (var form = Show(new AccountForm()))
@@ -117,6 +135,17 @@ namespace selroRel.Tests
         }
 
         [Fact]
+        public void VoucherOpenedByItsIDStepsToTheNextVoucher()
+        {
+            int[] ids = Enumerable.Range(1, 3).Select(i => SaveVoucher(DocStatus.PendingApproval, new object[] { "1001", i, 0 }, new object[] { "1002", 0, i }).ID).ToArray();
+            using (var form = Show(new JournalEntryCNForm(ids[0])))
+            {
+                Click(form, "toolStripButtonNext");
+                Assert.Equal(ids[1], Field<JE>(form, "m_je").ID);
+            }
+        }
+
+        [Fact]
         public void BatchApproveFormPostsThePendingVouchers()
         {
             JE je = SaveVoucher(DocStatus.PendingApproval, new object[] { "1001", 100, 0 }, new object[] { "1002", 0, 100 });
@@ -124,10 +153,21 @@ namespace selroRel.Tests
             {
                 Assert.Equal(je.ID, Field<DataGridView>(form, "dataGridView").Rows[0].Cells[0].Value);
                 Click(form, "postBut");
+                Click(form, "rejectBut");
             }
 
             Assert.Equal(DocStatus.Posted, JE.SingleOrDefault(je.ID).Status);
             Assert.Equal(100m, Account.SingleOrDefault((object)"1001").Balance);
+        }
+
+        [Fact]
+        public void BatchApproveFormRejectsThePendingVouchers()
+        {
+            JE je = SaveVoucher(DocStatus.PendingApproval, new object[] { "1001", 100, 0 }, new object[] { "1002", 0, 100 });
+            using (var form = Show(new BatchApproveForm()))
+                Click(form, "rejectBut");
+
+            Assert.Equal(DocStatus.Rejected, JE.SingleOrDefault(je.ID).Status);
         }
 
         [Fact]

@@ -213,6 +213,7 @@ namespace selroRel
                             IsCashAccount = selectedAccount.IsCashAccount,
                             IsLeaf = true
                         };
+                        bool isLeaf = selectedAccount.IsLeaf;
                         selectedAccount.IsLeaf = false;
                         TransactionScope scope = new TransactionScope();
                         try
@@ -223,7 +224,10 @@ namespace selroRel
                         }
                         catch (Exception exception)
                         {
+                            selectedAccount.IsLeaf = isLeaf;
                             MessageBox.Show(exception.Message);
+                            editor.Dispose();
+                            return;
                         }
                         finally
                         {

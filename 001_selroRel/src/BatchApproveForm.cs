@@ -61,11 +61,11 @@ namespace selroRel
         {
             foreach (JE je in this._batchJes)
             {
-                // Every entry not already in SaveAndApprove is saved back to it, including ones
-                // posted earlier with Post in this session.
-                if (je.Status != DocStatus.SaveAndApprove)
+                // Only entries still awaiting approval are rejected; ones posted earlier with Post
+                // in this session are skipped.
+                if (je.Status == DocStatus.SaveAndApprove)
                 {
-                    je.Save(DocStatus.SaveAndApprove);
+                    je.Save(DocStatus.Rejected);
                 }
             }
             this.dataGridView.Refresh();

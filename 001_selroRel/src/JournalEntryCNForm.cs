@@ -88,7 +88,7 @@ namespace selroRel
             if (JEID != 0L)
             {
                 this.m_je = BLL.DefaultDB.Record<JE>.SingleOrDefault(JEID);
-                this.m_je = this.m_navigationHelper.MoveToObj(JEID, this.m_je);
+                this.m_je = this.m_navigationHelper.MoveToObj((int)JEID, this.m_je);
             }
             else
             {
@@ -199,6 +199,8 @@ namespace selroRel
                 dialog.Bounds = this.Bounds;
                 dialog.PrintPreviewControl.Zoom = 1.0;
                 dialog.ShowDialog(this);
+                dialog.Dispose();
+                document.Dispose();
             };
             resources.ApplyResources(this.printToolStripButton, "printToolStripButton");
             this.printToolStripButton.DisplayStyle = ToolStripItemDisplayStyle.Image;

@@ -135,7 +135,7 @@ namespace selroRel
             // headers and entries start at row 2.
             _Grid.Redim(28, 8);
             _Grid.FixedColumns = 8;//列
-            // The header shows today's year, not the year of the report being displayed.
+            // The header shows today's year until a report sets the year it displays.
             _Grid[0, 0] = new MyHeader(now.Year.ToString());
             _Grid[0, 0].ColumnSpan = 2;
             _Grid[0, 2] = new MyHeader("总帐页数");
@@ -247,11 +247,8 @@ namespace selroRel
                     AddGridRows(1);
                     _Grid[_lastindex, 3].View = _view;
                     _Grid[_lastindex, 3].Value = "本月合计";
-                    // These totals are accumulated from startMonth onward, not for this month
-                    // alone. For example, a debit of 100 in January and 50 in February makes
-                    // February's row show 150.
-                    _Grid[_lastindex, 4].Value = sumDebit;
-                    _Grid[_lastindex, 5].Value = sumCredit;
+                    _Grid[_lastindex, 4].Value = sumDebit0;
+                    _Grid[_lastindex, 5].Value = sumCredit0;
                     _lastindex++;
                 }
             }
@@ -312,6 +309,7 @@ namespace selroRel
             // the month-range overload can stack several months.
             decimal RunningBalance;
             sumDebit = sumCredit = 0.0m;
+            _Grid[0, 0].Value = startDate.Year.ToString();
             //期初余额展示
             RunningBalance = _AccountBook.Account.GetBeginningBalance(startDate);
             AddGridRows(1);
@@ -415,6 +413,7 @@ namespace selroRel
             preview.PrintPreviewControl.Zoom = 1;//原始比例
             preview.Bounds = owner.Bounds;
             preview.ShowDialog(owner);
+            preview.Dispose();
         }
 
         private void OnDoubleClick(object sender, EventArgs e)

@@ -16,9 +16,9 @@ namespace selroRel
         public static void PrepareAccountComboBox(out SourceGrid.Cells.Editors.ComboBox comboBoxAccountCode)
         {
             // 取得科目编号列表
-            var accountCodeList = BLL.DefaultDB.Record<Account>.repo.Fetch<string>("SELECT Code FROM Account;");
+            var accountCodeList = BLL.DefaultDB.Record<Account>.repo.Fetch<string>("SELECT Code FROM Account ORDER BY Code;");
             // 取得科目名称列表
-            var accountNameList = BLL.DefaultDB.Record<Account>.repo.Fetch<string>("SELECT Name FROM Account;");
+            var accountNameList = BLL.DefaultDB.Record<Account>.repo.Fetch<string>("SELECT Name FROM Account ORDER BY Code;");
 
             // 科目编号
             comboBoxAccountCode = new SourceGrid.Cells.Editors.ComboBox(typeof(string), accountCodeList, true);

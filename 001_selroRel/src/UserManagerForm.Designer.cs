@@ -229,7 +229,7 @@ namespace selroRel
             // 
             resources.ApplyResources(this.modifyToolStripMenuItem1, "modifyToolStripMenuItem1");
             this.modifyToolStripMenuItem1.Name = "modifyToolStripMenuItem1";
-            this.modifyToolStripMenuItem1.Click += new System.EventHandler(this.OnContextMenuAdd);
+            this.modifyToolStripMenuItem1.Click += new System.EventHandler(this.OnUserModify);
             // 
             // unlockToolStripMenuItem
             // 

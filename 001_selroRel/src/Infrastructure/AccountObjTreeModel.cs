@@ -88,11 +88,13 @@ namespace selroRel.Infrastructure
         }
 
         /// <summary>
-        /// Removes the account from the list before deleting its record, then refreshes the parent.
+        /// Removes the account from the list and the roots before deleting its record, then
+        /// refreshes the parent.
         /// </summary>
         public void DeleteChild(TreePath parent, Account account)
         {           
             this.accounts.Remove(account);
+            ((List<BizObjNode>)ns).RemoveAll(n => n.BizObj == account);
             account.Delete();
             this.OnStructureChanged(new TreePathEventArgs(parent));
         }

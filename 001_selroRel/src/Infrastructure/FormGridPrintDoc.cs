@@ -69,8 +69,9 @@ namespace selroRel.Infrastructure
                     y = c.Top - panel.Top + curY;
                     float size = c.Font.Size * zoomRatio;
 
-                    Font cFont = new System.Drawing.Font(c.Font.FontFamily, size, c.Font.Style);
-                    e.Graphics.DrawString(c.Text, cFont, new System.Drawing.SolidBrush(c.ForeColor), new RectangleF((float)(x), (float)(y), (float)(c.Width), (float)(c.Height)), stringFormat);
+                    using (Font cFont = new System.Drawing.Font(c.Font.FontFamily, size, c.Font.Style))
+                    using (Brush brush = new System.Drawing.SolidBrush(c.ForeColor))
+                        e.Graphics.DrawString(c.Text, cFont, brush, new RectangleF((float)(x), (float)(y), (float)(c.Width), (float)(c.Height)), stringFormat);
 
                 }
             }
@@ -108,8 +109,9 @@ namespace selroRel.Infrastructure
                         y = c.Top - m_Grid.Bottom + curY;
                         
                         float size = c.Font.Size * zoomRatio;
-                        Font cFont = new System.Drawing.Font(c.Font.FontFamily, size, c.Font.Style);
-                        e.Graphics.DrawString(c.Text, cFont, new System.Drawing.SolidBrush(c.ForeColor), new RectangleF((float)(x), (float)(y), (float)(c.Width + cFont.Height), (float)(c.Height)), stringFormat);
+                        using (Font cFont = new System.Drawing.Font(c.Font.FontFamily, size, c.Font.Style))
+                        using (Brush brush = new System.Drawing.SolidBrush(c.ForeColor))
+                            e.Graphics.DrawString(c.Text, cFont, brush, new RectangleF((float)(x), (float)(y), (float)(c.Width + cFont.Height), (float)(c.Height)), stringFormat);
                     }
                 }
             }
