@@ -216,8 +216,6 @@ namespace selroRel
         public void DisplayReport(int year, int startMonth, int endMonth)
         {
             ClearGrid();
-            decimal sumDebit = 0.0m;
-            decimal sumCredit = 0.0m;
             for (int i = startMonth; i <= endMonth; i++)
             {
                 Sql sql;
@@ -243,7 +241,6 @@ namespace selroRel
                     // Each month starts from its own opening balance at the first of the month,
                     // read by GetBeginningBalance.
                     DisplayReport(startDate, endDate, "承前页", "过次页", out sumDebit0, out sumCredit0);
-                    sumDebit += sumDebit0; sumCredit += sumCredit0;
                     AddGridRows(1);
                     _Grid[_lastindex, 3].View = _view;
                     _Grid[_lastindex, 3].Value = "本月合计";
