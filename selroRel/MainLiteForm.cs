@@ -236,7 +236,7 @@ namespace selroRel
             }
             finally
             {
-                ((IDisposable)JECN).Dispose();
+                JECN.Dispose();
             }
         }
 
@@ -262,7 +262,7 @@ namespace selroRel
             }
             finally
             {
-                ((IDisposable)JECN).Dispose();
+                JECN.Dispose();
             }
         }
 
@@ -287,7 +287,7 @@ namespace selroRel
             }
             finally
             {
-                ((IDisposable)AF).Dispose();
+                AF.Dispose();
             }
             Cursor.Current = Cursors.Default;
         }
@@ -317,7 +317,7 @@ namespace selroRel
             }
             finally
             {
-                ((IDisposable)UMF).Dispose();
+                UMF.Dispose();
             }
             Cursor.Current = Cursors.Default;
         }
@@ -336,7 +336,7 @@ namespace selroRel
             }
             finally
             {
-                ((IDisposable)SSF).Dispose();
+                SSF.Dispose();
             }
         }
 
@@ -360,7 +360,7 @@ namespace selroRel
             }
             finally
             {
-                ((IDisposable)RPF).Dispose();
+                RPF.Dispose();
             }
         }
 
@@ -386,7 +386,7 @@ namespace selroRel
             }
             finally
             {
-                ((IDisposable)PCF).Dispose();
+                PCF.Dispose();
             }
         }
 
@@ -402,7 +402,7 @@ namespace selroRel
             }
             finally
             {
-                ((IDisposable)BAF).Dispose();
+                BAF.Dispose();
             }
         }
 
@@ -418,7 +418,7 @@ namespace selroRel
             }
             finally
             {
-                ((IDisposable)BPF).Dispose();
+                BPF.Dispose();
             }
         }
 
@@ -434,7 +434,7 @@ namespace selroRel
             }
             finally
             {
-                ((IDisposable)AF).Dispose();
+                AF.Dispose();
             }
         }
 
@@ -479,7 +479,7 @@ namespace selroRel
             }
             finally
             {
-                ((IDisposable)ABF).Dispose();
+                ABF.Dispose();
             }
         }
 
@@ -591,7 +591,7 @@ namespace selroRel
             }
             finally
             {
-                ((IDisposable)UMF).Dispose();
+                UMF.Dispose();
             }
             Cursor.Current = Cursors.Default;
         }
@@ -645,7 +645,7 @@ namespace selroRel
             }
             finally
             {
-                ((IDisposable)AF).Dispose();
+                AF.Dispose();
             }
             Cursor.Current = Cursors.Default;
         }
@@ -679,7 +679,7 @@ namespace selroRel
                 }
                 finally
                 {
-                    ((IDisposable)JECN).Dispose();
+                    JECN.Dispose();
                 }
             }
             catch (Exception)
@@ -698,7 +698,7 @@ namespace selroRel
             }
             finally
             {
-                ((IDisposable)JECN).Dispose();
+                JECN.Dispose();
             }
         }
 
@@ -715,7 +715,7 @@ namespace selroRel
             }
             finally
             {
-                ((IDisposable)PEPF).Dispose();
+                PEPF.Dispose();
             }
         }
 
@@ -739,7 +739,7 @@ namespace selroRel
             }
             finally
             {
-                ((IDisposable)RPF).Dispose();
+                RPF.Dispose();
             }
         }
 
@@ -762,7 +762,7 @@ namespace selroRel
             }
             finally
             {
-                ((IDisposable)RPF).Dispose();
+                RPF.Dispose();
             }
         }
 
@@ -779,7 +779,7 @@ namespace selroRel
             }
             finally
             {
-                ((IDisposable)AF).Dispose();
+                AF.Dispose();
             }
             Cursor.Current = Cursors.Default;
         }
