@@ -344,16 +344,14 @@ namespace selroRel
         [SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId = "1", Justification = "Start instance")]
         private void 余额表ToolStripMenuItem_Click_1(object sender, EventArgs e)
         {
-            ReportForm RF = null;
             ReportParaForm RPF = new ReportParaForm("报表 > 余额表>","报表名称：余额表(选择列印期)，报表之设置对象为：当前账簿");
             try
             {
                 if (RPF.ShowDialog() == DialogResult.OK)
                 {
                     Cursor.Current = Cursors.WaitCursor;
-                    ReportForm TempAuxiliaryRF = new ReportForm("报表 > 余额表>", "报表名称：余额表(选择列印期)，报表之设置对象为：当前账簿",
+                    ReportForm RF = new ReportForm("报表 > 余额表>", "报表名称：余额表(选择列印期)，报表之设置对象为：当前账簿",
                         RPF.ReportDate);
-                    RF = TempAuxiliaryRF;
                     RF.Show();
                     Cursor.Current = Cursors.Default;
                 }
@@ -442,16 +440,13 @@ namespace selroRel
         [SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId = "1", Justification = "Start instance")]
         private void 新建ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            AccountBook AB = null;
-            TreePath TP;
             AccountBookForm ABF = new AccountBookForm();
             try
             {
                 if (ABF.ShowDialog() == DialogResult.OK)
                 {
                     Cursor.Current = Cursors.WaitCursor;
-                    AccountBook TempAuxiliaryAB = ABF.GetAccountBook();
-                    AB = TempAuxiliaryAB;
+                    AccountBook AB = ABF.GetAccountBook();
                     // A duplicate name is rejected before anything is saved. The cursor is reset
                     // before the early return because the finally block only disposes the dialog.
                     if (accountBookTreeModel.IsAccountBookExistis(AB))
@@ -463,13 +458,11 @@ namespace selroRel
                     // The book is persisted first, so the tree only ever gains books that were
                     // actually inserted.
                     AB.Insert();
-                    TreePath TempAuxiliaryTP = accountBookTreeView.GetPath(accountBookTreeView.Root);
-                    TP = TempAuxiliaryTP;
+                    TreePath TP = accountBookTreeView.GetPath(accountBookTreeView.Root);
                     accountBookTreeModel.AddAccountBook(TP, AB);
-                    int count;
                     // The new node is assumed to be the root's last child. The count check keeps
                     // the index valid when the root has no children.
-                    count = accountBookTreeView.Root.Children.Count;
+                    int count = accountBookTreeView.Root.Children.Count;
                     if (count > 0)
                     {
                         accountBookTreeView.SelectedNode = accountBookTreeView.Root.Children[count - 1];
@@ -487,22 +480,17 @@ namespace selroRel
         [SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId = "1", Justification = "Start instance")]
         private void 删除ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            BizObjNode BON;
-            AccountBook AB;
             // With nothing selected, the command does nothing.
             if (accountBookTreeView.SelectedNode != null)
             {
                 Cursor.Current = Cursors.WaitCursor;
-                BizObjNode TempAuxiliaryBON = (accountBookTreeView.SelectedNode.Tag as BizObjNode);
-                BON = TempAuxiliaryBON;
-                AccountBook TempAuxiliaryAB = (BON.BizObj as AccountBook);
-                AB = TempAuxiliaryAB;
+                BizObjNode BON = accountBookTreeView.SelectedNode.Tag as BizObjNode;
+                AccountBook AB = BON.BizObj as AccountBook;
                 // The book is deleted from storage before its node is removed from the tree.
                 AccountBook.Delete(AB);
                 TreePath TP = accountBookTreeView.GetPath(accountBookTreeView.Root);
                 accountBookTreeModel.RemoveAccountBook(TP, BON);
-                int count;
-                count = accountBookTreeView.Root.Children.Count;
+                int count = accountBookTreeView.Root.Children.Count;
                 // When books remain, selection moves to the first one. When none remain, this code
                 // selects nothing.
                 if (count > 0)
@@ -725,14 +713,13 @@ namespace selroRel
         /// </summary>
         private void AmountReportToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ReportForm RF = null;
             ReportParaForm RPF = new ReportParaForm("", "");
             try
             {
                 if (RPF.ShowDialog() == DialogResult.OK)
                 {
                     Cursor.Current = Cursors.WaitCursor;
-                    RF = new ReportForm("", "", RPF.ReportDate);
+                    ReportForm RF = new ReportForm("", "", RPF.ReportDate);
                     RF.Show();
                     Cursor.Current = Cursors.Default;
                 }
@@ -748,14 +735,13 @@ namespace selroRel
         /// </summary>
         private void YearReportToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ReportForm RF = null;
             ReportParaForm RPF = new ReportParaForm("", "");
             try
             {
                 if (RPF.ShowDialog() == DialogResult.OK)
                 {
                     Cursor.Current = Cursors.WaitCursor;
-                    RF = new ReportForm("", "", RPF.ReportDate);
+                    ReportForm RF = new ReportForm("", "", RPF.ReportDate);
                     RF.Show();
                     Cursor.Current = Cursors.Default;
                 }
