@@ -22,7 +22,7 @@ namespace selroRel
         /// <summary>
         /// This is created in MainForm_Load. Every tree handler assumes Load has already run.
         /// </summary>
-        private selroRel.Infrastructure.AccountBookTreeModel accountBookTreeModel;
+        private AccountBookTreeModel accountBookTreeModel;
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.MenuStrip mainMenuStrip;
         private System.Windows.Forms.ToolStrip mainToolStrip;
@@ -217,7 +217,7 @@ namespace selroRel
             NodeTextBox txt = new NodeTextBox();
             txt.DataPropertyName = "Text";
             accountBookTreeView.NodeControls.Add(txt);
-            accountBookTreeModel = new selroRel.Infrastructure.AccountBookTreeModel(BLL.DefaultDB.Record<AccountBook>.Fetch(String.Empty));
+            accountBookTreeModel = new AccountBookTreeModel(BLL.DefaultDB.Record<AccountBook>.Fetch(String.Empty));
             // The model is assigned only after the node controls exist, so the first paint already
             // has both the icon and text columns.
             accountBookTreeView.Model = accountBookTreeModel;
