@@ -211,9 +211,9 @@ namespace selroRel
             accountBookTreeView.LoadOnDemand = false;
             accountBookTreeView.SelectionMode = TreeSelectionMode.Single;
             accountBookTreeView.NodeControls.Clear();
-            NodeStateIcon sta = new NodeStateIcon();
-            sta.DataPropertyName = "IconIndex";
-            accountBookTreeView.NodeControls.Add(sta);
+            NodeStateIcon icon = new NodeStateIcon();
+            icon.DataPropertyName = "IconIndex";
+            accountBookTreeView.NodeControls.Add(icon);
             NodeTextBox txt = new NodeTextBox();
             txt.DataPropertyName = "Text";
             accountBookTreeView.NodeControls.Add(txt);
