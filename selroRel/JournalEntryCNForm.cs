@@ -492,14 +492,12 @@ namespace selroRel
                     this.grid[i, 3].View = cell;
                     events = new CustomEvents();
                     events.ValueChanged += new EventHandler(this.debitCell_ValueChanged);
-                    // new decimal(0, 0, 0, false, 1) is zero written with one decimal place (0.0),
-                    // and it compares equal to 0. A zero entry becomes null, so the cell shows
-                    // blank rather than 0.
+                    // A zero entry becomes null, so the cell shows blank rather than 0.
                     events.ValueChanging += delegate(object cellSender, ValueChangeEventArgs args)
                     {
                         if (args.NewValue != null)
                         {
-                            if ((decimal)args.NewValue == new decimal(0, 0, 0, false, 1))
+                            if ((decimal)args.NewValue == 0m)
                             {
                                 args.NewValue = null;
                             }
@@ -521,14 +519,14 @@ namespace selroRel
                             // debit editor on the same row, and clearing the credit unlocks it.
                             // The row-8 credit total is recomputed from the voucher after every
                             // change.
-                            this.grid[context.Position.Row, 3].Editor.EnableEdit = (context.Value == null) || (((decimal)context.Value) == new decimal(0, 0, 0, false, 1));
-                            if ((context.Value != null) && (((decimal)context.Value) != new decimal(0, 0, 0, false, 1)))
+                            this.grid[context.Position.Row, 3].Editor.EnableEdit = context.Value == null || (decimal)context.Value == 0m;
+                            if (context.Value != null && (decimal)context.Value != 0m)
                             {
                                 this.m_voucher[context.Position.Row].CreditAmt = (decimal)context.Value;
                             }
                             else
                             {
-                                this.m_voucher[context.Position.Row].CreditAmt = new decimal(0, 0, 0, false, 1);
+                                this.m_voucher[context.Position.Row].CreditAmt = 0.0m;
                             }
                             this.grid[8, 4].Value = this.m_voucher.SumCredit;
                         }
@@ -555,21 +553,21 @@ namespace selroRel
             if (m_trackChanges)
             {
                 CellContext context = (CellContext)sender;
-                string str = string.Empty;
+                string accountCode = string.Empty;
                 if (this.grid[context.Position.Row, 2].Value != null)
                 {
-                    str = (string)this.grid[context.Position.Row, 2].Value;
+                    accountCode = (string)this.grid[context.Position.Row, 2].Value;
                 }
-                decimal num = new decimal(0, 0, 0, false, 1);
+                decimal otherAmount = 0m;
                 if (this.grid[context.Position.Row, 4].Value != null)
                 {
-                    num = (decimal)this.grid[context.Position.Row, 4].Value;
+                    otherAmount = (decimal)this.grid[context.Position.Row, 4].Value;
                 }
-                decimal num2 = (context.Value == null) ? new decimal(0, 0, 0, false, 1) : ((decimal)context.Value);
-                decimal num3 = this.m_voucher.SumCredit - this.m_voucher.SumDebit;
-                if (((!string.IsNullOrWhiteSpace(str) && (num2 == new decimal(0, 0, 0, false, 1))) && (num == new decimal(0))) && (num3 > new decimal(0, 0, 0, false, 1)))
+                decimal amount = context.Value == null ? 0m : (decimal)context.Value;
+                decimal difference = this.m_voucher.SumCredit - this.m_voucher.SumDebit;
+                if (!string.IsNullOrWhiteSpace(accountCode) && amount == 0m && otherAmount == 0m && difference > 0m)
                 {
-                    context.Value = num3;
+                    context.Value = difference;
                 }
             }
         }
@@ -583,21 +581,21 @@ namespace selroRel
             if (m_trackChanges)
             {
                 CellContext context = (CellContext)sender;
-                string str = string.Empty;
+                string accountCode = string.Empty;
                 if (this.grid[context.Position.Row, 2].Value != null)
                 {
-                    str = (string)this.grid[context.Position.Row, 2].Value;
+                    accountCode = (string)this.grid[context.Position.Row, 2].Value;
                 }
-                decimal num = new decimal(0, 0, 0, false, 1);
+                decimal otherAmount = 0m;
                 if (this.grid[context.Position.Row, 3].Value != null)
                 {
-                    num = (decimal)this.grid[context.Position.Row, 3].Value;
+                    otherAmount = (decimal)this.grid[context.Position.Row, 3].Value;
                 }
-                decimal num2 = (context.Value == null) ? new decimal(0, 0, 0, false, 1) : ((decimal)context.Value);
-                decimal num3 = this.m_voucher.SumDebit - this.m_voucher.SumCredit;
-                if (((!string.IsNullOrWhiteSpace(str) && (num2 == new decimal(0, 0, 0, false, 1))) && (num == new decimal(0, 0, 0, false, 1))) && (num3 > new decimal(0, 0, 0, false, 1)))
+                decimal amount = context.Value == null ? 0m : (decimal)context.Value;
+                decimal difference = this.m_voucher.SumDebit - this.m_voucher.SumCredit;
+                if (!string.IsNullOrWhiteSpace(accountCode) && amount == 0m && otherAmount == 0m && difference > 0m)
                 {
-                    context.Value = num3;
+                    context.Value = difference;
                 }
             }
         }
@@ -610,7 +608,7 @@ namespace selroRel
         {
             if (e.NewValue != null)
             {
-                if ((decimal)e.NewValue == new decimal(0, 0, 0, false, 1))
+                if ((decimal)e.NewValue == 0m)
                 {
                     e.NewValue = null;
                 }
@@ -624,14 +622,14 @@ namespace selroRel
                 CellContext context = (CellContext)sender;
                 // A non-zero debit locks the credit editor on this row. The voucher line stores 0
                 // for an empty debit.
-                this.grid[context.Position.Row, 4].Editor.EnableEdit = (context.Value == null) || (((decimal)context.Value) == new decimal(0, 0, 0, false, 1));
-                if ((context.Value != null) && (((decimal)context.Value) != new decimal(0, 0, 0, false, 1)))
+                this.grid[context.Position.Row, 4].Editor.EnableEdit = context.Value == null || (decimal)context.Value == 0m;
+                if (context.Value != null && (decimal)context.Value != 0m)
                 {
                     this.m_voucher[context.Position.Row].DebitAmt = (decimal)context.Value;
                 }
                 else
                 {
-                    this.m_voucher[context.Position.Row].DebitAmt = new decimal(0, 0, 0, false, 1);
+                    this.m_voucher[context.Position.Row].DebitAmt = 0.0m;
                 }
                 this.grid[8, 3].Value = this.m_voucher.SumDebit;
             }
