@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
-using System.Runtime.CompilerServices;
 using System.Threading;
 using SourceGrid;
 using SourceGrid.Cells.Views;
@@ -179,8 +178,7 @@ namespace selroRel
             this.toolStripButtonRestore.Image = Resources.Approve32;
             this.toolStripButtonRestore.Name = "toolStripButtonRestore";
             this.toolStripButtonRestore.Click += delegate (object a, EventArgs e) {
-                bool flag;
-                flag = this.SaveJE(DocStatus.PendingApproval);
+                this.SaveJE(DocStatus.PendingApproval);
             };
             resources.ApplyResources(this.toolStripButtonCancel, "toolStripButtonCancel");
             this.toolStripButtonCancel.Image = Resources.Cancel32;
@@ -408,12 +406,12 @@ namespace selroRel
                 this.grid.Rows[i].Height = 30;
                 if (i == 8)
                 {
-                    SourceGrid.Cells.Views.Cell cell2 = new SourceGrid.Cells.Views.Cell();
-                    cell2.Font = new Font(FontFamily.GenericSansSerif, 10f, FontStyle.Regular);
-                    cell2.TextAlignment = DevAge.Drawing.ContentAlignment.MiddleCenter;
-                    cell2.ForeColor = Color.Green;
+                    SourceGrid.Cells.Views.Cell totalView = new SourceGrid.Cells.Views.Cell();
+                    totalView.Font = new Font(FontFamily.GenericSansSerif, 10f, FontStyle.Regular);
+                    totalView.TextAlignment = DevAge.Drawing.ContentAlignment.MiddleCenter;
+                    totalView.ForeColor = Color.Green;
                     this.grid[i, 0] = new SourceGrid.Cells.Cell("Total");
-                    this.grid[i, 0].View = cell2;
+                    this.grid[i, 0].View = totalView;
                     this.grid[i, 1] = new SourceGrid.Cells.Cell();
                     this.grid[i, 1].View = cell;
                     this.grid[i, 2] = new SourceGrid.Cells.Cell();
@@ -440,11 +438,11 @@ namespace selroRel
                     // entry row and has no row above it. The value only goes into the editor. It
                     // reaches the voucher line when the edit is committed and
                     // memoCell_ValueChanged runs.
-                    events.FocusEntered += delegate(object on, EventArgs @or)
+                    events.FocusEntered += delegate(object cellSender, EventArgs args)
                     {
                         if (this.m_trackChanges)
                         {
-                            CellContext context = (CellContext)on;
+                            CellContext context = (CellContext)cellSender;
                             if (context.Position.Row > 2)
                             {
                                 if (string.IsNullOrEmpty(this.m_voucher[context.Position.Row].Memo))
@@ -464,24 +462,23 @@ namespace selroRel
                     events = new CustomEvents();
                     // An empty column-1 cell shows "Same as above" while focused.
                     // sameAsAboveCell_FocusLeft removes that text again when focus leaves.
-                    events.FocusEntered += delegate(object on, EventArgs @or)
+                    events.FocusEntered += delegate(object cellSender, EventArgs args)
                     {
-                        CellContext to = (CellContext)on;
-                        string str = (string)to.Value;
-                        if (to.Position.Row != (this.grid.RowsCount - 1))
+                        CellContext context = (CellContext)cellSender;
+                        if (context.Position.Row != this.grid.RowsCount - 1)
                         {
-                            if (string.IsNullOrEmpty(str))
+                            if (string.IsNullOrEmpty((string)context.Value))
                             {
-                                to.Value = "Same as above";
+                                context.Value = "Same as above";
                             }
                         }
                     };
                     events.FocusLeft += new EventHandler(this.sameAsAboveCell_FocusLeft);
                     this.grid[i, 1].AddController(events);
-                    SourceGrid.Cells.Editors.ComboBox box2 = null;
-                    UIHelper.PrepareAccountComboBox(out box2);
+                    SourceGrid.Cells.Editors.ComboBox accountEditor = null;
+                    UIHelper.PrepareAccountComboBox(out accountEditor);
                     this.grid[i, 2] = new SourceGrid.Cells.Cell();
-                    this.grid[i, 2].Editor = box2;
+                    this.grid[i, 2].Editor = accountEditor;
                     this.grid[i, 2].View = cell;
                     events = new CustomEvents();
                     events.ValueChanged += new EventHandler(this.accountCell_ValueChanged);
@@ -638,8 +635,7 @@ namespace selroRel
         private void sameAsAboveCell_FocusLeft(object sender, EventArgs e)
         {
             CellContext context = (CellContext)sender;
-            string b = (string)context.Value;
-            if (b == "Same as above")
+            if ((string)context.Value == "Same as above")
             {
                 context.Value = string.Empty;
             }
@@ -653,7 +649,7 @@ namespace selroRel
         private void accountCell_ValueChanged(object sender, EventArgs e)
         {
             CellContext context = (CellContext)sender;
-            string str = string.Empty;
+            string parentCodeAndName = string.Empty;
             if (context.Value != null)
             {
                 string code = (string)context.Value;
@@ -661,11 +657,11 @@ namespace selroRel
                 {
                     Account account = BLL.DefaultDB.Record<Account>.SingleOrDefault(code);
                     Account level1Parent = account.GetLevel1Parent();
-                    str = level1Parent.CodeAndName;
+                    parentCodeAndName = level1Parent.CodeAndName;
                     this.m_voucher[context.Position.Row].AccountCode = code;
                 }
             }
-            this.grid[context.Position.Row, context.Position.Column - 1].Value = str;
+            this.grid[context.Position.Row, context.Position.Column - 1].Value = parentCodeAndName;
         }
 
         private void memoCell_ValueChanged(object sender, EventArgs e)
@@ -734,25 +730,25 @@ namespace selroRel
             // totals.
             this.m_voucher.CurPage = 1;
             this.m_voucher.JE = this.m_je;
-            int num = 0;
+            int shown = 0;
             foreach (JELine line in this.m_je.Lines)
             {
                 // Only the first six lines fit the entry rows.
-                if (num >= 6)
+                if (shown >= 6)
                 {
                     break;
                 }
-                int row = 2 + num;
+                int row = 2 + shown;
                 this.grid[row, 0].Value = line.Memo;
                 this.grid[row, 2].Value = line.AccountCode;
                 this.grid[row, 3].Value = line.DebitAmt;
                 this.grid[row, 4].Value = line.CreditAmt;
-                num++;
+                shown++;
             }
             // Rows past the JE's lines are cleared with tracking off, so the emptied cells write
             // nothing into voucher lines. The loop stops before the total row.
             this.m_trackChanges = false;
-            for (int j = 2 + num; j < (this.grid.RowsCount - 1); j++)
+            for (int j = 2 + shown; j < this.grid.RowsCount - 1; j++)
             {
                 for (int k = 0; k < this.grid.ColumnsCount; k++)
                 {
@@ -879,12 +875,11 @@ namespace selroRel
 
         private void toolStripButtonApprove_Click(object sender, EventArgs e)
         {
-            bool flag = this.SaveJE(DocStatus.Approved);
+            this.SaveJE(DocStatus.Approved);
         }
 
         private bool SaveJE(DocStatus status)
         {
-            bool flag;
             try
             {
                 System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
@@ -907,7 +902,7 @@ namespace selroRel
                     form.ShowDialog();
                     form.Dispose();
                 }
-                flag = true;
+                return true;
             }
             catch (Exception exception)
             {
@@ -919,9 +914,8 @@ namespace selroRel
                 {
                     Log.Error(exception);
                 }
-                flag = false;
+                return false;
             }
-            return flag;
         }
     }
 }
