@@ -27,7 +27,7 @@ namespace selroRel
         private AccountBook _AccountBook;
         private IList<JELine> _ls;
         private int _lastindex;
-        private SourceGrid.Cells.Views.Cell _redView, _view;
+        private SourceGrid.Cells.Views.Cell _plainView, _redView;
         private GridPrintDocument _printDoc;
 
         public LedgerCNControl()
@@ -156,11 +156,11 @@ namespace selroRel
             RectangleBorder borderCell = new RectangleBorder(new BorderLine(Color.Green), new BorderLine(Color.DarkGreen));
             // Both views are shared by many cells, so changing a property on either one restyles
             // every cell that uses it.
+            _plainView = new SourceGrid.Cells.Views.Cell();
+            _plainView.Border = borderCell;
             _redView = new SourceGrid.Cells.Views.Cell();
             _redView.Border = borderCell;
-            _view = new SourceGrid.Cells.Views.Cell();
-            _view.Border = borderCell;
-            _view.ForeColor = Color.Red;
+            _redView.ForeColor = Color.Red;
 
             //建一个表
             for (int r = 2; r < _Grid.RowsCount; r++)
@@ -168,7 +168,7 @@ namespace selroRel
                 for (int c = 0; c < _Grid.ColumnsCount; c++)
                 {
                     _Grid[r, c] = new SourceGrid.Cells.Cell();
-                    _Grid[r, c].View = _redView;
+                    _Grid[r, c].View = _plainView;
                 }
             }
             // Set the widths once here, because SizeChanged may not fire after the grid is built.
@@ -205,7 +205,7 @@ namespace selroRel
                 for (int c = 0; c < _Grid.ColumnsCount; c++)
                 {
                     _Grid[r, c].Value = null;
-                    _Grid[r, c].View = _redView;
+                    _Grid[r, c].View = _plainView;
                 }
             }
             // _lastindex is the next free row. Rows added beyond 28 by earlier reports are kept
@@ -242,7 +242,7 @@ namespace selroRel
                     // read by GetBeginningBalance.
                     DisplayReport(startDate, endDate, "承前页", "过次页", out sumDebit0, out sumCredit0);
                     AddGridRows(1);
-                    _Grid[_lastindex, 3].View = _view;
+                    _Grid[_lastindex, 3].View = _redView;
                     _Grid[_lastindex, 3].Value = "本月合计";
                     _Grid[_lastindex, 4].Value = sumDebit0;
                     _Grid[_lastindex, 5].Value = sumCredit0;
@@ -304,16 +304,16 @@ namespace selroRel
         {
             // Rows are appended at _lastindex without clearing, so public callers clear first and
             // the month-range overload can stack several months.
-            decimal RunningBalance;
+            decimal runningBalance;
             sumDebit = sumCredit = 0.0m;
             _Grid[0, 0].Value = startDate.Year.ToString();
             //期初余额展示
-            RunningBalance = _AccountBook.Account.GetBeginningBalance(startDate);
+            runningBalance = _AccountBook.Account.GetBeginningBalance(startDate);
             AddGridRows(1);
-            _Grid[_lastindex, 3].View = _view;
+            _Grid[_lastindex, 3].View = _redView;
             _Grid[_lastindex, 3].Value = beginningMemo;
             _Grid[_lastindex, 6].Value = _AccountBook.Account.IsBalanceDebit ? "借" : "贷";
-            _Grid[_lastindex, 7].Value = RunningBalance;
+            _Grid[_lastindex, 7].Value = runningBalance;
             _lastindex++;
 
             Sql sql;
@@ -328,8 +328,6 @@ namespace selroRel
                         .Append("WHERE [JE].[Status]>=1 AND [AccountCode] IN (@0) AND [JE].[DocumentDate]>=@1 AND [JE].[DocumentDate]< @2", _AccountBook.Account.GetSubLeafAccountsAsString(), startDate, endDate);
             }
             _ls = JELine.Fetch(sql);
-            decimal tmp = RunningBalance;
-            sumDebit = sumCredit = 0.0m;
             // Rows for all fetched lines are added before the loop writes them.
             AddGridRows(_ls.Count);
             foreach (JELine line in _ls)
@@ -353,15 +351,15 @@ namespace selroRel
                 // The balance moves in the account's normal direction. For a debit-balance account
                 // with an opening of 1,000, a debit of 200 gives 1,200, and a later credit of 50
                 // gives 1,150.
-                tmp += _AccountBook.Account.IsBalanceDebit ? line.DebitAmt - line.CreditAmt : line.CreditAmt - line.DebitAmt;
-                _Grid[_lastindex, 7].Value = tmp;
+                runningBalance += _AccountBook.Account.IsBalanceDebit ? line.DebitAmt - line.CreditAmt : line.CreditAmt - line.DebitAmt;
+                _Grid[_lastindex, 7].Value = runningBalance;
                 _lastindex++;
             }
 
             //当前状态的借方和贷方合计展示
             AddGridRows(1);
 
-            _Grid[_lastindex, 3].View = _view;
+            _Grid[_lastindex, 3].View = _redView;
             _Grid[_lastindex, 3].Value = endingMemo;
             _Grid[_lastindex, 4].Value = sumDebit;
             _Grid[_lastindex, 5].Value = sumCredit;
@@ -385,7 +383,7 @@ namespace selroRel
                 for (int c = 0; c < _Grid.ColumnsCount; c++)
                 {
                     _Grid[r, c] = new SourceGrid.Cells.Cell();
-                    _Grid[r, c].View = _redView;
+                    _Grid[r, c].View = _plainView;
                 }
             }
         }
