@@ -32,42 +32,42 @@ namespace selroRel.Infrastructure
         }
 
         private IList<AccumuBalance> GetAccumuBalanceByAccountCode(string code) {
-            IList<AccumuBalance> changed;
+            IList<AccumuBalance> balances;
 
             Account account =BLL.DefaultDB.Record<Account>.SingleOrDefault(code);
             if (account.IsLeaf)
-                changed = BLL.DefaultDB.Record<AccumuBalance>.Fetch("select * from AccumuBalance where AccountCode=?", code);
+                balances = BLL.DefaultDB.Record<AccumuBalance>.Fetch("select * from AccumuBalance where AccountCode=?", code);
             else
             {
                 // For a parent account, rows are fetched for its sub-leaf accounts and relabelled
                 // with the parent code, so callers see them as the parent's own balances.
-                changed= BLL.DefaultDB.Record<AccumuBalance>.Fetch("select * from AccumuBalance where AccountCode in(?)", account.GetSubLeafAccountsAsString());
-                foreach (AccumuBalance a in changed)
+                balances= BLL.DefaultDB.Record<AccumuBalance>.Fetch("select * from AccumuBalance where AccountCode in(?)", account.GetSubLeafAccountsAsString());
+                foreach (AccumuBalance a in balances)
                 {
                     a.AccountCode = code;
                 }
                 
             }
-            return changed;
+            return balances;
         }
 
         private IList<AccumuBalance> GetAccumuBalanceByAccountCodeYearMonth(string code,int year,int month)
         {
-            IList<AccumuBalance> changed;
+            IList<AccumuBalance> balances;
             Account account = BLL.DefaultDB.Record<Account>.SingleOrDefault(code);
             if (account.IsLeaf)
-                changed = BLL.DefaultDB.Record<AccumuBalance>.Fetch("select * from AccumuBalance where AccountCode=? and year=? and month=?", code, year, month);
+                balances = BLL.DefaultDB.Record<AccumuBalance>.Fetch("select * from AccumuBalance where AccountCode=? and year=? and month=?", code, year, month);
             else
             {
-                changed= BLL.DefaultDB.Record<AccumuBalance>.Fetch("select * from AccumuBalance where AccountCode in(?) and year=? and month=?", account.GetSubLeafAccountsAsString(), year, month);
+                balances= BLL.DefaultDB.Record<AccumuBalance>.Fetch("select * from AccumuBalance where AccountCode in(?) and year=? and month=?", account.GetSubLeafAccountsAsString(), year, month);
             }
             // Every returned row is relabelled with the requested code; for a leaf account this
             // leaves the code unchanged.
-            foreach (AccumuBalance a in changed)
+            foreach (AccumuBalance a in balances)
             {
                 a.AccountCode = code;
             }
-            return changed;
+            return balances;
 
         }
         
@@ -77,8 +77,8 @@ namespace selroRel.Infrastructure
         private IList<int> GetCreateYears(string code)
         {
             List<int> years = new List<int>();
-            IList<AccumuBalance> changed = GetAccumuBalanceByAccountCode(code);
-            foreach (AccumuBalance aa in changed)
+            IList<AccumuBalance> balances = GetAccumuBalanceByAccountCode(code);
+            foreach (AccumuBalance aa in balances)
             {
                 if (!years.Contains(aa.Year))
                     years.Add(aa.Year);
@@ -93,18 +93,18 @@ namespace selroRel.Infrastructure
         /// </summary>
         private IList<AccumuBalance> GetAccumuBalanceMonth(string code,int year)
         {
-            List<AccumuBalance> changed = new List<AccumuBalance>();
+            List<AccumuBalance> balances = new List<AccumuBalance>();
             IList<AccumuBalance> abs = GetAccumuBalanceByAccountCode(code);
             foreach (AccumuBalance ab in abs)
             {
                 if (ab.Year == year)
                 {
-                    AccumuBalance accu = changed.Find(delegate(AccumuBalance a) { return a.Month == ab.Month; });
-                    if (accu == null) changed.Add(ab);
+                    AccumuBalance accu = balances.Find(delegate(AccumuBalance a) { return a.Month == ab.Month; });
+                    if (accu == null) balances.Add(ab);
                 }
             }
 
-            return changed;
+            return balances;
         }
 
         /// <summary>
@@ -117,8 +117,8 @@ namespace selroRel.Infrastructure
             List<int> days = new List<int>();
             foreach (AccumuBalance a  in GetAccumuBalanceByAccountCodeYearMonth(accu.AccountCode,accu.Year,accu.Month))
             {
-                string[] validMonthsStr = a.Days.Split("|".ToCharArray());
-                foreach (string dayStr in validMonthsStr)
+                string[] dayStrs = a.Days.Split("|".ToCharArray());
+                foreach (string dayStr in dayStrs)
                 {
                     int dayI;
                     int.TryParse(dayStr, out dayI);
@@ -150,15 +150,15 @@ namespace selroRel.Infrastructure
                 if (objNode.BizObj is AccountBook)
                 {
                     AccountBook book = objNode.BizObj as AccountBook;
-                    foreach (int updateYear in GetCreateYears(book.AccountCode))
+                    foreach (int year in GetCreateYears(book.AccountCode))
                     {
                         AccumuBalance child = new AccumuBalance();
                         child.AccountCode = book.AccountCode;
-                        child.Year = updateYear;
+                        child.Year = year;
                         // Month 0 marks this as a year node; GetChildren relies on it to list
                         // months.
                         child.Month = 0;
-                        ret.Add(new BizObjNode(child, updateYear.ToString() + "年"));
+                        ret.Add(new BizObjNode(child, year.ToString() + "年"));
                     }
 
                 }

@@ -55,8 +55,7 @@ namespace selroRel.Infrastructure
                 List<Account> children = accounts.FindAll(delegate(Account a) { return a.ParentCode == parent.Code; });
                 foreach (Account child in children)
                 {
-                    BizObjNode hi = new BizObjNode(child, child.CodeAndName);
-                    ret.Add(hi);
+                    ret.Add(new BizObjNode(child, child.CodeAndName));
                 }
 
                 return ret;
@@ -80,8 +79,6 @@ namespace selroRel.Infrastructure
         public void AddChild(TreePath parent, Account account)
         {
             accounts.Add(account);
-
-            BizObjNode child = new BizObjNode(account, account.CodeAndName);
 
             this.OnStructureChanged(new TreePathEventArgs(parent));
 
