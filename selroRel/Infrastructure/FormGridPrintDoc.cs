@@ -71,7 +71,7 @@ namespace selroRel.Infrastructure
 
                     using (Font cFont = new System.Drawing.Font(c.Font.FontFamily, size, c.Font.Style))
                     using (Brush brush = new System.Drawing.SolidBrush(c.ForeColor))
-                        e.Graphics.DrawString(c.Text, cFont, brush, new RectangleF((float)(x), (float)(y), (float)(c.Width), (float)(c.Height)), stringFormat);
+                        e.Graphics.DrawString(c.Text, cFont, brush, new RectangleF(x, y, c.Width, c.Height), stringFormat);
 
                 }
             }
@@ -111,7 +111,7 @@ namespace selroRel.Infrastructure
                         float size = c.Font.Size * zoomRatio;
                         using (Font cFont = new System.Drawing.Font(c.Font.FontFamily, size, c.Font.Style))
                         using (Brush brush = new System.Drawing.SolidBrush(c.ForeColor))
-                            e.Graphics.DrawString(c.Text, cFont, brush, new RectangleF((float)(x), (float)(y), (float)(c.Width + cFont.Height), (float)(c.Height)), stringFormat);
+                            e.Graphics.DrawString(c.Text, cFont, brush, new RectangleF(x, y, c.Width + cFont.Height, c.Height), stringFormat);
                     }
                 }
             }
