@@ -84,7 +84,7 @@ namespace selroRel
         public JournalEntryCNForm(long JEID)
         {
             this.m_voucher = new JournalVoucherCN();
-            if (JEID != 0L)
+            if (JEID != 0)
             {
                 this.m_je = BLL.DefaultDB.Record<JE>.SingleOrDefault(JEID);
                 this.m_je = this.m_navigationHelper.MoveToObj((int)JEID, this.m_je);
