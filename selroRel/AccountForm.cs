@@ -66,7 +66,7 @@ namespace selroRel
                 DataPropertyName = "Text"
             };
             this.coaTree.NodeControls.Add(box);
-            this.accObjTreeMode = new AccountObjTreeModel(DefaultDB.Record<Account>.Fetch(string.Empty, new object[0]));
+            this.accObjTreeMode = new AccountObjTreeModel(DefaultDB.Record<Account>.Fetch(string.Empty));
             this.coaTree.Model = this.accObjTreeMode;
         }
 
@@ -86,7 +86,7 @@ namespace selroRel
 
         private void refreshBtn_Click(object sender, EventArgs e)
         {
-            List<Account> list = DefaultDB.Record<Account>.Fetch(string.Empty, new object[0]);
+            List<Account> list = DefaultDB.Record<Account>.Fetch(string.Empty);
             // An empty list writes nothing and shows no message, so any existing file is kept.
             if (list.Count > 0)
             {
@@ -188,8 +188,7 @@ namespace selroRel
             this.coaTreeContextMenu.Name = "coaTreeContextMenu";
             manager.ApplyResources(this.createNewAccountMenu, "createNewAccountMenu");
             this.createNewAccountMenu.Name = "createNewAccountMenu";
-            this.createNewAccountMenu.Click += delegate (object sender1, EventArgs e1) {
-                AccountEditor editor;
+            this.createNewAccountMenu.Click += delegate (object sender, EventArgs e) {
                 if (this.coaTree.SelectedNode != null)
                 {
                     BizObjNode tag = this.coaTree.SelectedNode.Tag as BizObjNode;
@@ -199,12 +198,12 @@ namespace selroRel
                         MessageBox.Show("ParentAccountHasActTrans");
                         return;
                     }
-                    editor = new AccountEditor {
+                    AccountEditor editor = new AccountEditor {
                         AccountCode = selectedAccount.Code + "."
                     };
                     if (editor.ShowDialog() == DialogResult.OK)
                     {
-                        Account account2 = new Account {
+                        Account newAccount = new Account {
                             Code = editor.AccountCode,
                             Name = editor.AccountDescription,
                             ParentCode = selectedAccount.Code,
@@ -218,7 +217,7 @@ namespace selroRel
                         TransactionScope scope = new TransactionScope();
                         try
                         {
-                            account2.Save();
+                            newAccount.Save();
                             selectedAccount.Save();
                             scope.Complete();
                         }
@@ -233,22 +232,21 @@ namespace selroRel
                         {
                             scope.Dispose();
                         }
-                        TreePath path1 = this.coaTree.GetPath(this.coaTree.SelectedNode);
-                        this.accObjTreeMode.AddChild(path1, account2);
+                        TreePath path = this.coaTree.GetPath(this.coaTree.SelectedNode);
+                        this.accObjTreeMode.AddChild(path, newAccount);
                     }
                     editor.Dispose();
                 }
             };
             manager.ApplyResources(this.viewAccountTransactionEntrys, "viewAccountTransactionEntrys");
             this.viewAccountTransactionEntrys.Name = "viewAccountTransactionEntrys";
-            this.viewAccountTransactionEntrys.Click += delegate (object sender1, EventArgs e1) {
+            this.viewAccountTransactionEntrys.Click += delegate (object sender, EventArgs e) {
                 if (this.coaTree.SelectedNode != null)
                 {
                     BizObjNode tag = this.coaTree.SelectedNode.Tag as BizObjNode;
                     Account account = tag.BizObj as Account;
-                    object tag1 = this.coaTree.SelectedNode.Parent.Tag;
-                    BizObjNode parentNode = tag1 as BizObjNode;
-                    Account account2 = (parentNode != null) ? (parentNode.BizObj as Account) : null;
+                    BizObjNode parentNode = this.coaTree.SelectedNode.Parent.Tag as BizObjNode;
+                    Account parentAccount = parentNode?.BizObj as Account;
                     if (account.IsAccountHasJETrans())
                     {
                         MessageBox.Show("SelectAccountHasActTrans");
@@ -262,10 +260,10 @@ namespace selroRel
                         else
                         {
                             TreePath path = this.coaTree.GetPath(this.coaTree.SelectedNode.Parent);
-                            if ((account2 != null) && (account2.GetSubLeafAccounts().Count == 1))
+                            if (parentAccount != null && parentAccount.GetSubLeafAccounts().Count == 1)
                             {
-                                account2.IsLeaf = true;
-                                account2.Save();
+                                parentAccount.IsLeaf = true;
+                                parentAccount.Save();
                             }
                             this.accObjTreeMode.DeleteChild(path, account);
                         }
