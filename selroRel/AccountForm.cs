@@ -17,7 +17,7 @@ namespace selroRel
     /// </summary>
     public class AccountForm : Form
     {
-        private AccountObjTreeModel accObjTreeMode;
+        private AccountObjTreeModel accObjTreeModel;
         private IContainer components;
         private TreeViewAdv coaTree;
         private ContextMenuStrip coaTreeContextMenu;
@@ -66,8 +66,8 @@ namespace selroRel
                 DataPropertyName = "Text"
             };
             this.coaTree.NodeControls.Add(box);
-            this.accObjTreeMode = new AccountObjTreeModel(DefaultDB.Record<Account>.Fetch(string.Empty));
-            this.coaTree.Model = this.accObjTreeMode;
+            this.accObjTreeModel = new AccountObjTreeModel(DefaultDB.Record<Account>.Fetch(string.Empty));
+            this.coaTree.Model = this.accObjTreeModel;
         }
 
         private void coaTree_SelectionChanged(object sender, EventArgs e)
@@ -233,7 +233,7 @@ namespace selroRel
                             scope.Dispose();
                         }
                         TreePath path = this.coaTree.GetPath(this.coaTree.SelectedNode);
-                        this.accObjTreeMode.AddChild(path, newAccount);
+                        this.accObjTreeModel.AddChild(path, newAccount);
                     }
                     editor.Dispose();
                 }
@@ -265,7 +265,7 @@ namespace selroRel
                                 parentAccount.IsLeaf = true;
                                 parentAccount.Save();
                             }
-                            this.accObjTreeMode.DeleteChild(path, account);
+                            this.accObjTreeModel.DeleteChild(path, account);
                         }
                     }
                 }
