@@ -16,7 +16,6 @@ namespace selroRel
         private IList<JE> _batchJes;
         private IContainer components;
         private DataGridView dataGridView;
-        private DataGridViewTextBoxColumn iDDataGridViewTextBoxColumn;
         private DataGridViewTextBoxColumn isManualDataGridViewTextBoxColumn;
         private Label PeriodLabel;
         private BindingSource jEBindingSource;
