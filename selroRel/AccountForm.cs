@@ -58,14 +58,14 @@ namespace selroRel
             this.coaTree.LoadOnDemand = false;
             this.coaTree.SelectionMode = TreeSelectionMode.Single;
             this.coaTree.NodeControls.Clear();
-            NodeStateIcon item = new NodeStateIcon {
+            NodeStateIcon icon = new NodeStateIcon {
                 DataPropertyName = "Icon"
             };
-            this.coaTree.NodeControls.Add(item);
-            NodeTextBox box = new NodeTextBox {
+            this.coaTree.NodeControls.Add(icon);
+            NodeTextBox textBox = new NodeTextBox {
                 DataPropertyName = "Text"
             };
-            this.coaTree.NodeControls.Add(box);
+            this.coaTree.NodeControls.Add(textBox);
             this.accObjTreeModel = new AccountObjTreeModel(DefaultDB.Record<Account>.Fetch(string.Empty));
             this.coaTree.Model = this.accObjTreeModel;
         }
