@@ -89,7 +89,7 @@ namespace selroRel.BLL
 		{
 			Account account = this;
 			while (!string.IsNullOrEmpty(account.ParentCode))
-				account = SingleOrDefault((object)account.ParentCode);
+				account = SingleOrDefault(account.ParentCode);
 			return account;
 		}
 

@@ -16,7 +16,7 @@ namespace selroRel.BLL
 
 		public Account Account
 		{
-			get { return Account.SingleOrDefault((object)AccountCode); }
+			get { return Account.SingleOrDefault(AccountCode); }
 		}
 	}
 }

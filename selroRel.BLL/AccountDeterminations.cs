@@ -16,7 +16,7 @@ namespace selroRel.Core
 
 		public static AccountDeterminations CashOnHands
 		{
-			get { return SingleOrDefault((object)"CashOnHands"); }
+			get { return SingleOrDefault("CashOnHands"); }
 		}
 	}
 }

@@ -25,12 +25,12 @@ namespace selroRel.BLL
 
 		public Account Account
 		{
-			get { return Account.SingleOrDefault((object)AccountCode); }
+			get { return Account.SingleOrDefault(AccountCode); }
 		}
 
 		public AccountBook AccountBook
 		{
-			get { return AccountBook.SingleOrDefault((object)AccountCode); }
+			get { return AccountBook.SingleOrDefault(AccountCode); }
 		}
 
 		/// <summary>
