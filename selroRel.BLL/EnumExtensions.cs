@@ -9,17 +9,11 @@ namespace selroRel.BLL
            bool checkZero = false, bool checkFlags = true,
            bool checkCombinators = true)
         {
-            ulong flagsMask;
-            TEnum currentFlag;
-            ulong currentFlagBits;
-            TEnum currentCombinator;
-            ulong currentCombinatorBits;
-
             Type enumType = typeof(TEnum);
             if (enumType.IsEnum)
             {
 
-                flagsMask = Convert.ToUInt64(input);
+                ulong flagsMask = Convert.ToUInt64(input);
                 if (!checkZero && (0UL == flagsMask))
                 {
                     yield break;
@@ -30,24 +24,22 @@ namespace selroRel.BLL
                     {
                         foreach (TEnum flag in Enum<TEnum>.GetValues())
                         {
-                            currentFlag = flag;
-                            currentFlagBits = Convert.ToUInt64(currentFlag);
-                            if ((flagsMask & currentFlagBits) == currentFlagBits && (currentFlagBits != 0 || flagsMask == 0))
+                            ulong flagBits = Convert.ToUInt64(flag);
+                            if ((flagsMask & flagBits) == flagBits && (flagBits != 0 || flagsMask == 0))
                             {
-                                yield return currentFlag;
+                                yield return flag;
                             }
                         }
                     }
                     else
                     {
-                        foreach (TEnum combinator in Enum<TEnum>.GetValues())
+                        foreach (TEnum flag in Enum<TEnum>.GetValues())
                         {
-                            currentCombinator = combinator;
-                            currentCombinatorBits = Convert.ToUInt64(currentCombinator);
-                            if ((flagsMask & currentCombinatorBits) == currentCombinatorBits && (currentCombinatorBits & (currentCombinatorBits - 1)) == 0
-                                && (currentCombinatorBits != 0 || flagsMask == 0))
+                            ulong flagBits = Convert.ToUInt64(flag);
+                            if ((flagsMask & flagBits) == flagBits && (flagBits & (flagBits - 1)) == 0
+                                && (flagBits != 0 || flagsMask == 0))
                             {
-                                yield return currentCombinator;
+                                yield return flag;
                             }
                         }
                     }
@@ -62,11 +54,9 @@ namespace selroRel.BLL
         public static List<TEnum> GetFlags<TEnum>(this TEnum input)
         {
             List<TEnum> lstEnums = new List<TEnum>();
-            TEnum item = default(TEnum);
             foreach (TEnum flag in input.GetFlags<TEnum>(false, true, true))
             {
-                item = flag;
-                lstEnums.Add(item);
+                lstEnums.Add(flag);
             }
             return lstEnums;
         }
