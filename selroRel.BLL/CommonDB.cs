@@ -8,7 +8,7 @@ namespace selroRel.BLL
 	{
 		[ThreadStatic]
 		private static CommonDB ctx;
-		private static IFactory fty;
+		private static IFactory factory;
 
 		public CommonDB() : base("CommonDB")
 		{
@@ -17,8 +17,8 @@ namespace selroRel.BLL
 
 		public static IFactory Factory
 		{
-			get { return fty; }
-			set { fty = value; }
+			get { return factory; }
+			set { factory = value; }
 		}
 
 		public static CommonDB GetInstance()
