@@ -196,7 +196,7 @@ namespace selroRel.BLL
         {
             get
             {
-                return _settingsCol[SettingKeyConstants.LoginPwdRequired].Value == "True" ? true : false;
+                return _settingsCol[SettingKeyConstants.LoginPwdRequired].Value == "True";
             }
             set
             {
