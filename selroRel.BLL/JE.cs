@@ -45,14 +45,14 @@ namespace selroRel.BLL
         {
             if (Lines.Count == 0)
                 return false;
-            decimal total1 = 0;
-            decimal total2 = 0;
+            decimal totalDebit = 0;
+            decimal totalCredit = 0;
             foreach (var line in Lines)
             {
-                total1 += line.DebitAmt;
-                total2 += line.CreditAmt;
+                totalDebit += line.DebitAmt;
+                totalCredit += line.CreditAmt;
             }
-            return (total1 == total2);
+            return (totalDebit == totalCredit);
         }
 
         public bool IsMyPostingPeriodClosed()
@@ -92,7 +92,6 @@ namespace selroRel.BLL
                         if (jeline.CreditAmt != 0 ||
                             jeline.DebitAmt != 0)
                         {
-                            amt = 0;
                             if (jeline.Account.IsBalanceDebit)
                                 amt = jeline.DebitAmt - jeline.CreditAmt;
                             else
