@@ -136,12 +136,11 @@ namespace selroRel.BLL
 		{
 			get
 			{
-				DateTime d1 = new DateTime(Year,Month,1);
-				DateTime d2 = d1.AddMonths(1);
-				DateTime d3 = d2.AddDays(-1);
-				StringBuilder sb = new StringBuilder(d1.ToShortDateString());
+				DateTime firstDay = new DateTime(Year,Month,1);
+				DateTime lastDay = firstDay.AddMonths(1).AddDays(-1);
+				StringBuilder sb = new StringBuilder(firstDay.ToShortDateString());
 				sb.Append(" - ");
-				sb.Append(d3.ToShortDateString());
+				sb.Append(lastDay.ToShortDateString());
 				return sb.ToString();
 			}
 		}
