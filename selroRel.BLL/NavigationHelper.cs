@@ -60,7 +60,7 @@ namespace selroRel.BLL
 			{
 				keys = LoadKeys();
 			}
-			T obj2;
+			T cached;
 			switch(type)
 			{
 			case NavigationStep.First:
@@ -88,9 +88,9 @@ namespace selroRel.BLL
 			}
 			if (keys.Count > 0)
 			{
-				if (cache.TryGetValue(keys[position], out obj2))
+				if (cache.TryGetValue(keys[position], out cached))
 				{
-					obj = obj2;
+					obj = cached;
 				}
 				else
 				{
@@ -113,10 +113,10 @@ namespace selroRel.BLL
 				keys.Add(objID);
 				position = keys.Count - 1;
 			}
-			T obj2;
-			if (cache.TryGetValue(objID, out obj2))
+			T cached;
+			if (cache.TryGetValue(objID, out cached))
 			{
-				return obj2;
+				return cached;
 			}
 			if (bizObj == null)
 			{
