@@ -9,9 +9,9 @@ namespace selroRel.BLL
 		private string name;
 		
 		
-		public JournalMemo(string str)
+		public JournalMemo(string name)
 		{
-			name = str;
+			this.name = name;
 		}
 		
 		public string Name
