@@ -239,7 +239,7 @@ namespace selroRel.BLL
 				if(account==null)
 				{
 					account = Account.SingleOrDefault((object)AccountCode);
-				};
+				}
 				return account;
 			}
 		}
