@@ -61,11 +61,11 @@ namespace selroRel.BLL
 		{
 			get
 			{
-				int jline = (CurPage-1)*LineCountPerPage+row-2;
-				if(jline >=JE.Lines.Count)
+				int lineIndex = (CurPage-1)*LineCountPerPage+row-2;
+				if(lineIndex >=JE.Lines.Count)
 					return null;
 				else
-					return JE.Lines[jline];
+					return JE.Lines[lineIndex];
 			}
 		}
 		
