@@ -238,7 +238,7 @@ namespace selroRel.BLL
 			{
 				if(account==null)
 				{
-					account = Account.SingleOrDefault((object)AccountCode);
+					account = Account.SingleOrDefault(AccountCode);
 				}
 				return account;
 			}
