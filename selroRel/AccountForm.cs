@@ -23,28 +23,28 @@ namespace selroRel
         private ContextMenuStrip coaTreeContextMenu;
         private ToolStripMenuItem createNewAccountMenu;
         private Label descriptionLabel;
-        private TextBox descriptionTxb;
-        private TextBox descTxb;
+        private TextBox codeTxb;
+        private TextBox nameTxb;
         private Label levelLabel;
         private TextBox levelTxb;
         private Label nameLabel;
         private BindingSource objBindingSource;
         private TextBox parentTxb;
         private Label priorCodeLabel;
-        private CheckBox priorCodeSeparatorCbx;
+        private CheckBox cashAccountCbx;
         private Button refreshBtn;
         private Button restoreBtn;
         private Button saveBtn;
         private GroupBox securityGroup;
-        private ComboBox supervisorUnlockCbx;
+        private ComboBox exchangeRateCbx;
         private CheckBox useActuallyExpensesCbx;
-        private ComboBox useAnalyticalAccountCbx;
+        private ComboBox supervisorUnlockCbx;
         private CheckBox useBudgetCbx;
         private CheckBox useCostCenterCbx;
         private CheckBox useCurrencyCbx;
         private CheckBox useExchangeRateCbx;
-        private CheckBox useForEmployeeCbx;
-        private ToolStripMenuItem viewAccountTransactionEntrys;
+        private CheckBox localCurrencyLockedCbx;
+        private ToolStripMenuItem deleteAccountMenu;
         private Button viewBtn;
 
         public AccountForm()
@@ -133,7 +133,7 @@ namespace selroRel
         /// child's code starts as the parent code plus "." (parent "1101" opens the editor with
         /// "1101."). The child takes the parent's level plus one, its balance side and its cash
         /// flag. It is saved together with the parent's IsLeaf=false in one TransactionScope. The
-        /// viewAccountTransactionEntrys handler removes a leaf account that has no transactions.
+        /// deleteAccountMenu handler removes a leaf account that has no transactions.
         /// When GetSubLeafAccounts returns exactly one entry, it first marks the parent a leaf
         /// again.
         /// </summary>
@@ -144,17 +144,17 @@ namespace selroRel
             this.coaTree = new TreeViewAdv();
             this.coaTreeContextMenu = new ContextMenuStrip(this.components);
             this.createNewAccountMenu = new ToolStripMenuItem();
-            this.viewAccountTransactionEntrys = new ToolStripMenuItem();
+            this.deleteAccountMenu = new ToolStripMenuItem();
             this.descriptionLabel = new Label();
-            this.descriptionTxb = new TextBox();
+            this.codeTxb = new TextBox();
             this.objBindingSource = new BindingSource(this.components);
-            this.descTxb = new TextBox();
+            this.nameTxb = new TextBox();
             this.levelLabel = new Label();
             this.levelTxb = new TextBox();
             this.nameLabel = new Label();
             this.parentTxb = new TextBox();
             this.priorCodeLabel = new Label();
-            this.priorCodeSeparatorCbx = new CheckBox();
+            this.cashAccountCbx = new CheckBox();
             this.refreshBtn = new Button();
             this.restoreBtn = new Button();
             this.saveBtn = new Button();
@@ -162,10 +162,10 @@ namespace selroRel
             this.useCostCenterCbx = new CheckBox();
             this.useCurrencyCbx = new CheckBox();
             this.useExchangeRateCbx = new CheckBox();
-            this.useForEmployeeCbx = new CheckBox();
-            this.supervisorUnlockCbx = new ComboBox();
+            this.localCurrencyLockedCbx = new CheckBox();
+            this.exchangeRateCbx = new ComboBox();
             this.useActuallyExpensesCbx = new CheckBox();
-            this.useAnalyticalAccountCbx = new ComboBox();
+            this.supervisorUnlockCbx = new ComboBox();
             this.useBudgetCbx = new CheckBox();
             this.viewBtn = new Button();
             this.coaTreeContextMenu.SuspendLayout();
@@ -184,7 +184,7 @@ namespace selroRel
             this.coaTree.SelectedNode = null;
             this.coaTree.SelectionChanged += new EventHandler(this.coaTree_SelectionChanged);
             manager.ApplyResources(this.coaTreeContextMenu, "coaTreeContextMenu");
-            this.coaTreeContextMenu.Items.AddRange(new ToolStripItem[] { this.createNewAccountMenu, this.viewAccountTransactionEntrys });
+            this.coaTreeContextMenu.Items.AddRange(new ToolStripItem[] { this.createNewAccountMenu, this.deleteAccountMenu });
             this.coaTreeContextMenu.Name = "coaTreeContextMenu";
             manager.ApplyResources(this.createNewAccountMenu, "createNewAccountMenu");
             this.createNewAccountMenu.Name = "createNewAccountMenu";
@@ -238,9 +238,9 @@ namespace selroRel
                     editor.Dispose();
                 }
             };
-            manager.ApplyResources(this.viewAccountTransactionEntrys, "viewAccountTransactionEntrys");
-            this.viewAccountTransactionEntrys.Name = "viewAccountTransactionEntrys";
-            this.viewAccountTransactionEntrys.Click += delegate (object sender, EventArgs e) {
+            manager.ApplyResources(this.deleteAccountMenu, "deleteAccountMenu");
+            this.deleteAccountMenu.Name = "deleteAccountMenu";
+            this.deleteAccountMenu.Click += delegate (object sender, EventArgs e) {
                 if (this.coaTree.SelectedNode != null)
                 {
                     BizObjNode tag = this.coaTree.SelectedNode.Tag as BizObjNode;
@@ -272,15 +272,15 @@ namespace selroRel
             };
             manager.ApplyResources(this.descriptionLabel, "descriptionLabel");
             this.descriptionLabel.Name = "descriptionLabel";
-            manager.ApplyResources(this.descriptionTxb, "descriptionTxb");
-            this.descriptionTxb.DataBindings.Add(new Binding("Text", this.objBindingSource, "Code", true));
-            this.descriptionTxb.Name = "descriptionTxb";
-            this.descriptionTxb.ReadOnly = true;
+            manager.ApplyResources(this.codeTxb, "codeTxb");
+            this.codeTxb.DataBindings.Add(new Binding("Text", this.objBindingSource, "Code", true));
+            this.codeTxb.Name = "codeTxb";
+            this.codeTxb.ReadOnly = true;
             this.objBindingSource.DataSource = typeof(Account);
-            manager.ApplyResources(this.descTxb, "descTxb");
-            this.descTxb.DataBindings.Add(new Binding("Text", this.objBindingSource, "Name", true));
-            this.descTxb.Name = "descTxb";
-            this.descTxb.ReadOnly = true;
+            manager.ApplyResources(this.nameTxb, "nameTxb");
+            this.nameTxb.DataBindings.Add(new Binding("Text", this.objBindingSource, "Name", true));
+            this.nameTxb.Name = "nameTxb";
+            this.nameTxb.ReadOnly = true;
             manager.ApplyResources(this.levelLabel, "levelLabel");
             this.levelLabel.Name = "levelLabel";
             manager.ApplyResources(this.levelTxb, "levelTxb");
@@ -295,10 +295,10 @@ namespace selroRel
             this.parentTxb.ReadOnly = true;
             manager.ApplyResources(this.priorCodeLabel, "priorCodeLabel");
             this.priorCodeLabel.Name = "priorCodeLabel";
-            manager.ApplyResources(this.priorCodeSeparatorCbx, "priorCodeSeparatorCbx");
-            this.priorCodeSeparatorCbx.DataBindings.Add(new Binding("Checked", this.objBindingSource, "IsCashAccount", true));
-            this.priorCodeSeparatorCbx.Name = "priorCodeSeparatorCbx";
-            this.priorCodeSeparatorCbx.UseVisualStyleBackColor = true;
+            manager.ApplyResources(this.cashAccountCbx, "cashAccountCbx");
+            this.cashAccountCbx.DataBindings.Add(new Binding("Checked", this.objBindingSource, "IsCashAccount", true));
+            this.cashAccountCbx.Name = "cashAccountCbx";
+            this.cashAccountCbx.UseVisualStyleBackColor = true;
             manager.ApplyResources(this.refreshBtn, "refreshBtn");
             this.refreshBtn.Name = "refreshBtn";
             this.refreshBtn.UseVisualStyleBackColor = true;
@@ -314,10 +314,10 @@ namespace selroRel
             this.securityGroup.Controls.Add(this.useCostCenterCbx);
             this.securityGroup.Controls.Add(this.useCurrencyCbx);
             this.securityGroup.Controls.Add(this.useExchangeRateCbx);
-            this.securityGroup.Controls.Add(this.useForEmployeeCbx);
-            this.securityGroup.Controls.Add(this.supervisorUnlockCbx);
+            this.securityGroup.Controls.Add(this.localCurrencyLockedCbx);
+            this.securityGroup.Controls.Add(this.exchangeRateCbx);
             this.securityGroup.Controls.Add(this.useActuallyExpensesCbx);
-            this.securityGroup.Controls.Add(this.useAnalyticalAccountCbx);
+            this.securityGroup.Controls.Add(this.supervisorUnlockCbx);
             this.securityGroup.Controls.Add(this.useBudgetCbx);
             this.securityGroup.Name = "securityGroup";
             this.securityGroup.TabStop = false;
@@ -333,25 +333,25 @@ namespace selroRel
             this.useExchangeRateCbx.DataBindings.Add(new Binding("Checked", this.objBindingSource, "IsUseExchangeRate", true));
             this.useExchangeRateCbx.Name = "useExchangeRateCbx";
             this.useExchangeRateCbx.UseVisualStyleBackColor = true;
-            manager.ApplyResources(this.useForEmployeeCbx, "useForEmployeeCbx");
-            this.useForEmployeeCbx.DataBindings.Add(new Binding("Checked", this.objBindingSource, "IsLocalCurrencyLocked", true));
-            this.useForEmployeeCbx.Name = "useForEmployeeCbx";
-            this.useForEmployeeCbx.UseVisualStyleBackColor = true;
-            manager.ApplyResources(this.supervisorUnlockCbx, "supervisorUnlockCbx");
-            this.supervisorUnlockCbx.DataSource = this.objBindingSource;
-            this.supervisorUnlockCbx.DisplayMember = "IsExchangeRate";
-            this.supervisorUnlockCbx.FormattingEnabled = true;
-            this.supervisorUnlockCbx.Name = "supervisorUnlockCbx";
-            this.supervisorUnlockCbx.ValueMember = "IsExchangeRate";
+            manager.ApplyResources(this.localCurrencyLockedCbx, "localCurrencyLockedCbx");
+            this.localCurrencyLockedCbx.DataBindings.Add(new Binding("Checked", this.objBindingSource, "IsLocalCurrencyLocked", true));
+            this.localCurrencyLockedCbx.Name = "localCurrencyLockedCbx";
+            this.localCurrencyLockedCbx.UseVisualStyleBackColor = true;
+            manager.ApplyResources(this.exchangeRateCbx, "exchangeRateCbx");
+            this.exchangeRateCbx.DataSource = this.objBindingSource;
+            this.exchangeRateCbx.DisplayMember = "IsExchangeRate";
+            this.exchangeRateCbx.FormattingEnabled = true;
+            this.exchangeRateCbx.Name = "exchangeRateCbx";
+            this.exchangeRateCbx.ValueMember = "IsExchangeRate";
             manager.ApplyResources(this.useActuallyExpensesCbx, "useActuallyExpensesCbx");
             this.useActuallyExpensesCbx.Name = "useActuallyExpensesCbx";
             this.useActuallyExpensesCbx.UseVisualStyleBackColor = true;
-            manager.ApplyResources(this.useAnalyticalAccountCbx, "useAnalyticalAccountCbx");
-            this.useAnalyticalAccountCbx.DataSource = this.objBindingSource;
-            this.useAnalyticalAccountCbx.DisplayMember = "IsSupervisorUnlock";
-            this.useAnalyticalAccountCbx.FormattingEnabled = true;
-            this.useAnalyticalAccountCbx.Name = "useAnalyticalAccountCbx";
-            this.useAnalyticalAccountCbx.ValueMember = "IsSupervisorUnlock";
+            manager.ApplyResources(this.supervisorUnlockCbx, "supervisorUnlockCbx");
+            this.supervisorUnlockCbx.DataSource = this.objBindingSource;
+            this.supervisorUnlockCbx.DisplayMember = "IsSupervisorUnlock";
+            this.supervisorUnlockCbx.FormattingEnabled = true;
+            this.supervisorUnlockCbx.Name = "supervisorUnlockCbx";
+            this.supervisorUnlockCbx.ValueMember = "IsSupervisorUnlock";
             manager.ApplyResources(this.useBudgetCbx, "useBudgetCbx");
             this.useBudgetCbx.DataBindings.Add(new Binding("Checked", this.objBindingSource, "IsUseBudget", true));
             this.useBudgetCbx.Name = "useBudgetCbx";
@@ -367,14 +367,14 @@ namespace selroRel
             base.Controls.Add(this.restoreBtn);
             base.Controls.Add(this.descriptionLabel);
             base.Controls.Add(this.refreshBtn);
-            base.Controls.Add(this.descTxb);
-            base.Controls.Add(this.priorCodeSeparatorCbx);
+            base.Controls.Add(this.nameTxb);
+            base.Controls.Add(this.cashAccountCbx);
             base.Controls.Add(this.priorCodeLabel);
             base.Controls.Add(this.nameLabel);
             base.Controls.Add(this.parentTxb);
             base.Controls.Add(this.coaTree);
             base.Controls.Add(this.levelTxb);
-            base.Controls.Add(this.descriptionTxb);
+            base.Controls.Add(this.codeTxb);
             base.Controls.Add(this.levelLabel);
             this.MaximizeBox = false;
             this.MinimizeBox = false;

@@ -7,7 +7,7 @@ namespace selroRel
 	public class SystemSettingForm : Form
 	{
 		private System.ComponentModel.IContainer components;
-		private Button recordClaimButton;
+		private Button okButton;
 		private Label label2;
 		private TextBox textBoxSalesClaimPeriod;
 		private TextBox textBoxAdvanceStockInRemind;
@@ -15,8 +15,8 @@ namespace selroRel
 		private BindingSource systemSettingsBindingSource;
 		private CheckBox checkBoxSalesClaimPeriod;
 		private BindingSource commonSettingsBindingSource;
-		private Button recordProductTitleButton;
-		private Button attributeRuleButton;
+		private Button cancelButton;
+		private Button journalMemosButton;
 
 		/// <summary>
 		/// The form's Load handler adds these instances to the binding sources, so the text boxes
@@ -46,7 +46,7 @@ namespace selroRel
 		{
 			this.components = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SystemSettingForm));
-			this.recordClaimButton = new System.Windows.Forms.Button();
+			this.okButton = new System.Windows.Forms.Button();
 			this.label2 = new System.Windows.Forms.Label();
 			this.textBoxSalesClaimPeriod = new System.Windows.Forms.TextBox();
 			this.systemSettingsBindingSource = new System.Windows.Forms.BindingSource(this.components);
@@ -54,22 +54,22 @@ namespace selroRel
 			this.label3 = new System.Windows.Forms.Label();
 			this.checkBoxSalesClaimPeriod = new System.Windows.Forms.CheckBox();
 			this.commonSettingsBindingSource = new System.Windows.Forms.BindingSource(this.components);
-			this.recordProductTitleButton = new System.Windows.Forms.Button();
-			this.attributeRuleButton = new System.Windows.Forms.Button();
+			this.cancelButton = new System.Windows.Forms.Button();
+			this.journalMemosButton = new System.Windows.Forms.Button();
 			((System.ComponentModel.ISupportInitialize)(this.systemSettingsBindingSource)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.commonSettingsBindingSource)).BeginInit();
 			this.SuspendLayout();
 			// 
-			// recordClaimButton
+			// okButton
 			// 
-			this.recordClaimButton.AccessibleDescription = null;
-			this.recordClaimButton.AccessibleName = null;
-			resources.ApplyResources(this.recordClaimButton, "recordClaimButton");
-			this.recordClaimButton.BackgroundImage = null;
-			this.recordClaimButton.Font = null;
-			this.recordClaimButton.Name = "recordClaimButton";
-			this.recordClaimButton.UseVisualStyleBackColor = true;
-			this.recordClaimButton.Click += new System.EventHandler(this.recordClaimButton_Click);
+			this.okButton.AccessibleDescription = null;
+			this.okButton.AccessibleName = null;
+			resources.ApplyResources(this.okButton, "okButton");
+			this.okButton.BackgroundImage = null;
+			this.okButton.Font = null;
+			this.okButton.Name = "okButton";
+			this.okButton.UseVisualStyleBackColor = true;
+			this.okButton.Click += new System.EventHandler(this.recordClaimButton_Click);
 			// 
 			// label2
 			// 
@@ -126,27 +126,27 @@ namespace selroRel
 			// 
 			this.commonSettingsBindingSource.DataSource = typeof(selroRel.BLL.CommonSettings);
 			// 
-			// recordProductTitleButton
+			// cancelButton
 			// 
-			this.recordProductTitleButton.AccessibleDescription = null;
-			this.recordProductTitleButton.AccessibleName = null;
-			resources.ApplyResources(this.recordProductTitleButton, "recordProductTitleButton");
-			this.recordProductTitleButton.BackgroundImage = null;
-			this.recordProductTitleButton.Font = null;
-			this.recordProductTitleButton.Name = "recordProductTitleButton";
-			this.recordProductTitleButton.UseVisualStyleBackColor = true;
-			this.recordProductTitleButton.Click += new System.EventHandler(this.recordProductTitleButton_Click);
+			this.cancelButton.AccessibleDescription = null;
+			this.cancelButton.AccessibleName = null;
+			resources.ApplyResources(this.cancelButton, "cancelButton");
+			this.cancelButton.BackgroundImage = null;
+			this.cancelButton.Font = null;
+			this.cancelButton.Name = "cancelButton";
+			this.cancelButton.UseVisualStyleBackColor = true;
+			this.cancelButton.Click += new System.EventHandler(this.recordProductTitleButton_Click);
 			// 
-			// attributeRuleButton
+			// journalMemosButton
 			// 
-			this.attributeRuleButton.AccessibleDescription = null;
-			this.attributeRuleButton.AccessibleName = null;
-			resources.ApplyResources(this.attributeRuleButton, "attributeRuleButton");
-			this.attributeRuleButton.BackgroundImage = null;
-			this.attributeRuleButton.Font = null;
-			this.attributeRuleButton.Name = "attributeRuleButton";
-			this.attributeRuleButton.UseVisualStyleBackColor = true;
-			this.attributeRuleButton.Click += new EventHandler((object sender, EventArgs e)
+			this.journalMemosButton.AccessibleDescription = null;
+			this.journalMemosButton.AccessibleName = null;
+			resources.ApplyResources(this.journalMemosButton, "journalMemosButton");
+			this.journalMemosButton.BackgroundImage = null;
+			this.journalMemosButton.Font = null;
+			this.journalMemosButton.Name = "journalMemosButton";
+			this.journalMemosButton.UseVisualStyleBackColor = true;
+			this.journalMemosButton.Click += new EventHandler((object sender, EventArgs e)
 				=>
 				{
 					using (JournalMemosForm journalMemosForm = new JournalMemosForm(this.systemSettings))
@@ -162,14 +162,14 @@ namespace selroRel
 			resources.ApplyResources(this, "$this");
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.BackgroundImage = null;
-			this.Controls.Add(this.attributeRuleButton);
-			this.Controls.Add(this.recordProductTitleButton);
+			this.Controls.Add(this.journalMemosButton);
+			this.Controls.Add(this.cancelButton);
 			this.Controls.Add(this.checkBoxSalesClaimPeriod);
 			this.Controls.Add(this.textBoxAdvanceStockInRemind);
 			this.Controls.Add(this.label3);
 			this.Controls.Add(this.textBoxSalesClaimPeriod);
 			this.Controls.Add(this.label2);
-			this.Controls.Add(this.recordClaimButton);
+			this.Controls.Add(this.okButton);
 			this.Font = null;
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
 			this.Icon = null;

@@ -200,7 +200,7 @@ namespace selroRel.Tests
                 TextBox box = Field<TextBox>(form, "textBoxSalesClaimPeriod");
                 box.Text = "45";
                 box.DataBindings[0].WriteValue();
-                Click(form, "recordClaimButton");
+                Click(form, "okButton");
             }
 
             Assert.Equal("45", new SystemSettings().SalesClaimPeriod);
