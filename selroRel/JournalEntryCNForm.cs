@@ -157,7 +157,7 @@ namespace selroRel
             ((ISupportInitialize)this.bindingSource).BeginInit();
             base.SuspendLayout();
             resources.ApplyResources(this.toolStrip, "toolStrip");
-            this.toolStrip.ImageScalingSize = new Size(0x20, 0x20);
+            this.toolStrip.ImageScalingSize = new Size(32, 32);
             this.toolStrip.Items.AddRange(new ToolStripItem[] { this.newToolStripButton, this.saveToolStripButton, this.toolStripSeparator7, this.toolStripButtonApprove, this.toolStripButtonRestore, this.toolStripButtonCancel, this.toolStripSeparator1, this.printPreviewToolStripButton, this.printToolStripButton, this.toolStripSeparator2, this.toolStripButtonFirst, this.toolStripButtonPrev, this.toolStripButtonNext, this.toolStripButtonLast, this.toolStripSeparator9, this.toolStripButtonAdd, this.toolStripButtonNextPage, this.toolStripButtonPrevPage, this.toolStripSeparator8, this.helpToolStripButton });
             this.toolStrip.Name = "toolStrip";
             resources.ApplyResources(this.newToolStripButton, "newToolStripButton");
@@ -734,7 +734,7 @@ namespace selroRel
             foreach (JELine line in this.m_je.Lines)
             {
                 // Only the first six lines fit the entry rows.
-                if (shown >= 6)
+                if (shown >= JournalVoucherCN.LineCountPerPage)
                 {
                     break;
                 }
