@@ -47,8 +47,9 @@ namespace selroRel
         {
             foreach (JE je in this._batchJes)
             {
-                // Entries whose Status is already Posted are skipped.
-                if (je.Status != DocStatus.Posted)
+                // Only entries still awaiting approval are posted; ones already posted or rejected
+                // in this session are skipped.
+                if (je.Status == DocStatus.SaveAndApprove)
                 {
                     je.Save(DocStatus.Posted);
                 }

@@ -760,13 +760,13 @@ namespace selroRel
             {
                 label3.Text = m_je.ID.ToString();
                 toolStripButtonAdd.Enabled = false;
+                createDate.Value = this.m_je.DocumentDate;
                 // This relies on DocStatus order. Every status above PendingApproval locks the
                 // date and the grid. The same order decides which toolbar buttons are enabled at
                 // the end of this method.
                 if (this.m_je.Status > DocStatus.PendingApproval)//If approved, rejected, canceled
                 {
                     createDate.Enabled = false;
-                    createDate.Value = this.m_je.DocumentDate;
                     //Grid1 read-only
                     this.grid.Enabled = false;
                     toolStripButtonAdd.Enabled = false;
@@ -781,6 +781,7 @@ namespace selroRel
             {
                 label3.Text = string.Empty;
                 createDate.Value = DateTime.Today;
+                createDate.Enabled = true;
                 grid.Enabled = true;
                 toolStripButtonAdd.Enabled = true;
                 // A new voucher starts with blank totals.

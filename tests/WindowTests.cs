@@ -137,12 +137,18 @@ namespace selroRel.Tests
         [Fact]
         public void VoucherOpenedByItsIDStepsToTheNextVoucher()
         {
-            int[] ids = Enumerable.Range(1, 3).Select(i => SaveVoucher(DocStatus.PendingApproval, new object[] { "1001", i, 0 }, new object[] { "1002", 0, i }).ID).ToArray();
+            int[] ids = Enumerable.Range(1, 3).Select(i => SaveVoucher(DateTime.Today.AddDays(-i), DocStatus.PendingApproval, new object[] { "1001", i, 0 }, new object[] { "1002", 0, i }).ID).ToArray();
             using (var form = Show(new JournalEntryCNForm(ids[0])))
             {
                 Click(form, "toolStripButtonNext");
                 Assert.Equal(ids[1], Field<JE>(form, "m_je").ID);
+                Click(form, "toolStripButtonApprove");
+                Click(form, "newToolStripButton");
+                Assert.True(Field<DateTimePicker>(form, "createDate").Enabled);
             }
+
+            JE approved = JE.SingleOrDefault(ids[1]);
+            Assert.Equal(new object[] { DocStatus.Approved, DateTime.Today.AddDays(-2) }, new object[] { approved.Status, approved.DocumentDate });
         }
 
         [Fact]
@@ -165,9 +171,13 @@ namespace selroRel.Tests
         {
             JE je = SaveVoucher(DocStatus.PendingApproval, new object[] { "1001", 100, 0 }, new object[] { "1002", 0, 100 });
             using (var form = Show(new BatchApproveForm()))
+            {
                 Click(form, "rejectBut");
+                Click(form, "postBut");
+            }
 
             Assert.Equal(DocStatus.Rejected, JE.SingleOrDefault(je.ID).Status);
+            Assert.Equal(0m, Account.SingleOrDefault((object)"1001").Balance);
         }
 
         [Fact]
